@@ -90,7 +90,67 @@ namespace EvveVan
         }
         #endregion
 
+        #region Public Methods
+        /// <summary>
+        /// Reads the class profile, then the test profile, into assignmentDetail; an empty path
+        /// means no such profile. Returns the first error found, or null when all is well.
+        /// </summary>
+        public static string ExtractAssignmentInfo(string testProfilePath, string classProfilePath, AssignmentDetail assignmentDetail, int rowIndex, ScoreDataRecord record)
+        {
+            string errorMsg = null;
+            if (!string.IsNullOrEmpty(testProfilePath) || !string.IsNullOrEmpty(classProfilePath))
+            {
+                EvveVanUtility.RecordExistingProcesses();
+                var excelApp = (Microsoft.Office.Interop.Excel.Application)Microsoft.VisualBasic.Interaction.CreateObject("Excel.Application");
+                try
+                {
+                    errorMsg = _ReadProfile(excelApp, classProfilePath, sheets =>
+                        _ExtractStudentList(assignmentDetail, (Worksheet)sheets[WRKSHT_STUDENT_LIST], record)
+                        ?? _ExtractStandards(assignmentDetail, (Worksheet)sheets[WRKSHT_STANDARDS])
+                        ?? _ExtractGradingScaleBreakpoints(assignmentDetail, (Worksheet)sheets[WRKSHT_GRADING_SCALE]));
+                    if (errorMsg == null)
+                        errorMsg = _ReadProfile(excelApp, testProfilePath, sheets =>
+                            _ExtractKeyVersions(excelApp, assignmentDetail, (Worksheet)sheets[WRKSHT_KEY_VERSIONS], record)
+                            ?? _ExtractItemStandards(assignmentDetail, (Worksheet)sheets[WRKSHT_ITEM_STANDARD])
+                            ?? _ExtractMiscInfo(assignmentDetail, (Worksheet)sheets[WRKSHT_MISC]));
+                }
+                finally
+                {
+                    excelApp.Quit();
+                    EvveVanUtility.KillNewExcelInstances();
+                }
+            }
+
+            // The callers read these keys without checking for them, so a missing one is left blank.
+            foreach (string key in new[] { "AssessmentName", "Test Name", "Teacher", "Class", "Period" })
+            {
+                if (!assignmentDetail.MiscInfoMap.ContainsKey(key))
+                    assignmentDetail.MiscInfoMap.Add(key, string.Empty);
+            }
+            return errorMsg;
+        }
+        #endregion
+
         #region Helper Methods
+        /// <summary>
+        /// Opens one profile, validates it and reads its sheets; the workbook is closed unsaved
+        /// whatever happens. An empty path reads nothing.
+        /// </summary>
+        private static string _ReadProfile(Microsoft.Office.Interop.Excel.Application excelApp, string path, Func<Sheets, string> readSheets)
+        {
+            if (string.IsNullOrEmpty(path))
+                return null;
+            Workbook workbook = excelApp.Workbooks.Open(path);
+            try
+            {
+                return _BasicProfileValidation(workbook.Sheets, path) ?? readSheets(workbook.Sheets);
+            }
+            finally
+            {
+                workbook.Close(false);
+            }
+        }
+
         private static string _Trim(object value) 
         {
             // Convert.ToString turns a null cell value into an empty string, so callers can test
@@ -105,7 +165,7 @@ namespace EvveVan
         {
             ListObject studentListTableObj = curSheet.ListObjects[TABLE_STUDENT_LIST];
             var studentIdToStudentObjMap = new Dictionary <string, bool>();
-            int lastStudentRow = 0;
+            int lastStudentRow = studentListTableObj.HeaderRowRange.Row;
             
             foreach (ListRow row in studentListTableObj.ListRows)
             {                
@@ -329,7 +389,7 @@ namespace EvveVan
         private static string _ExtractItemStandards(AssignmentDetail assignmentInfo, Worksheet curSheet)
         {
             ListObject itemStandardTableObj = curSheet.ListObjects[TABLE_ITEM_STANDARDS];
-            int lastItemStandardRow = 0;
+            int lastItemStandardRow = itemStandardTableObj.HeaderRowRange.Row;
             
             foreach (ListRow row in itemStandardTableObj.ListRows)
             {
@@ -396,7 +456,7 @@ namespace EvveVan
         {
             ListObject standardTableObj = curSheet.ListObjects[TABLE_STANDARDS];            
             var standardIdToStandardObjMap = new Dictionary<string, bool>();
-            int lastStandardRow = 0;
+            int lastStandardRow = standardTableObj.HeaderRowRange.Row;
 
             foreach (ListRow row in standardTableObj.ListRows)
             {
@@ -476,7 +536,7 @@ namespace EvveVan
         {
             ListObject gradeTableObj = curSheet.ListObjects[TABLE_GRADING_SCALE];
             var gradeStringToBreakpointMap = new Dictionary<string, Breakpoint>();
-            int lastBreakpointRow = 0;
+            int lastBreakpointRow = gradeTableObj.HeaderRowRange.Row;
 
             foreach (ListRow row in gradeTableObj.ListRows)
             {

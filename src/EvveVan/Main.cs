@@ -602,6 +602,8 @@ namespace EvveVan
                 picReportStatus.Visible = true;
                 picReportStatus.Image = Properties.Resources.completed;
                 lblReportStatus.Text = "Reports created.";
+                lnkOpenReportLocation.Visible = true;
+                lblFolderLocationText.Visible = true;
             }
         }
 
@@ -770,6 +772,7 @@ namespace EvveVan
                 pnlAssessmentDetail.Controls.Add(pnlHeaderValue, 0, 0);
                 pnlAssessmentDetail.Controls.Add(pnlMainValue, 0, 1);
                 pnlCenterScrn.Controls.Add(pnlAssessmentDetail);
+                pnlAssessmentDetail.Visible = true;
                 // The buttons and status controls are placed 5 pixels below the grid, whose height
                 // depends on the number of tests.
                 int nextControlPos = pnlAssessmentDetail.Bottom + 5;
@@ -782,7 +785,6 @@ namespace EvveVan
                 lblFolderLocationText.Location = new Point(387, nextControlPos + 5);
                 picLoading.Visible = false;
                 lblProcessing.Visible = false;
-                pnlAssessmentDetail.Visible = true;
             }
 
         }

@@ -498,7 +498,7 @@ namespace EvveVan
 
             table.ListColumns[1].Range.NumberFormat = "0";
 
-            classResultsSheet.Range["$F$4:$F$4"].Value2 = map.MiscInfoMap[MISC_TEACHER];
+            classResultsSheet.get_Range("$F$4:$F$4").Value2 = map.MiscInfoMap[MISC_TEACHER];
             string classPeriod = string.Empty;
             // Class and period are joined with " / " only when both are present; a missing key in
             // MiscInfoMap throws.
@@ -510,13 +510,13 @@ namespace EvveVan
                     classPeriod += " / ";
                 classPeriod += map.MiscInfoMap[MISC_PERIOD];
             }
-            classResultsSheet.Range["$P$4:$P$4"].Value2 = classPeriod;
-            classResultsSheet.Range["$F$5:$F$5"].Value2 = map.MiscInfoMap[MISC_TEST_NAME];
-            classResultsSheet.Range["$F$6:$F$6"].Formula = "=ScantronData!B11";
+            classResultsSheet.get_Range("$P$4:$P$4").Value2 = classPeriod;
+            classResultsSheet.get_Range("$F$5:$F$5").Value2 = map.MiscInfoMap[MISC_TEST_NAME];
+            classResultsSheet.get_Range("$F$6:$F$6").Formula = "=RenvivikData!B11";
 
             // The file name is written through Formula, so a name beginning with "=" would be
             // evaluated.
-            classResultsSheet.Range["$P$9:$P$9"].Formula = itdFileName;
+            classResultsSheet.get_Range("$P$9:$P$9").Formula = itdFileName;
 
             if (appVersion > 11.0)
             {
@@ -539,11 +539,11 @@ namespace EvveVan
                 table.ListColumns[7].Range.Formula = "=IF(ISERROR(ClassResultsTable[[#This Row],[Objective Score]]+ClassResultsTable[[#This Row],[Subjective Score]]),\"\",ClassResultsTable[[#This Row],[Objective Score]]+ClassResultsTable[[#This Row],[Subjective Score]])";
                 table.ListColumns[7].Name = "Total Raw Score";
 
-                table.ListColumns[5].Range.Formula = "=IF(ClassResultsTable[[#This Row],[ID]]=\"Key\",ScanTronData!$AB$2,VLOOKUP(ClassResultsTable[[#This Row],[ID]],StudentHeaderTable[],7,FALSE))";
+                table.ListColumns[5].Range.Formula = "=IF(ClassResultsTable[[#This Row],[ID]]=\"Key\",RenvivikData!$AB$2,VLOOKUP(ClassResultsTable[[#This Row],[ID]],StudentHeaderTable[],7,FALSE))";
                 table.ListColumns[5].Name = "Objective Score";
 
                 // Missing subjective scores become 0 so the total raw score still adds up.
-                table.ListColumns[6].Range.Formula = "=IF(ClassResultsTable[[#This Row],[ID]]=\"Key\",ScanTronData!$AC$2,IF(ISERROR(VLOOKUP(ClassResultsTable[[#This Row],[ID]],StudentHeaderTable[#All],8,FALSE)),0,VLOOKUP(ClassResultsTable[[#This Row],[ID]],StudentHeaderTable[#All],8,FALSE)))";
+                table.ListColumns[6].Range.Formula = "=IF(ClassResultsTable[[#This Row],[ID]]=\"Key\",RenvivikData!$AC$2,IF(ISERROR(VLOOKUP(ClassResultsTable[[#This Row],[ID]],StudentHeaderTable[#All],8,FALSE)),0,VLOOKUP(ClassResultsTable[[#This Row],[ID]],StudentHeaderTable[#All],8,FALSE)))";
                 table.ListColumns[6].Name = "Subjective Score";
 
                 // Incorrect Score counts I, O and M evaluations for the row's id, so it includes
@@ -556,8 +556,8 @@ namespace EvveVan
 
                 // The first data row is the key row; the address test blanks the test number and
                 // forces "Key" when the table starts at row 14 with data at row 15.
-                table.ListColumns[1].Range.Cells[2, 1].Formula = "=IF(ADDRESS(ROW(),COLUMN(),4)=\"A15\",\"\",ScantronData!H1)";
-                table.ListColumns[2].Range.Cells[2, 1].Formula = "=IF(ADDRESS(ROW(),COLUMN(),4)=\"B15\",\"Key\",ScantronData!D1)";
+                table.ListColumns[1].Range.Cells[2, 1].Formula = "=IF(ADDRESS(ROW(),COLUMN(),4)=\"A15\",\"\",RenvivikData!H1)";
+                table.ListColumns[2].Range.Cells[2, 1].Formula = "=IF(ADDRESS(ROW(),COLUMN(),4)=\"B15\",\"Key\",RenvivikData!D1)";
 
                 // Key row is highlighted so it stands out from student rows.
                 table.ListRows[1].Range.Interior.Color = ColorTranslator.ToWin32(Color.LightGreen);

@@ -368,7 +368,7 @@ namespace EvveVan
             qCounter = 0;
             while (qCounter < studentScores[0].SID_StudentItemData.Length) // Rows
             {
-                classResultsSheet.Range["$" + col + "$" + row + ":" + "$" + col + "$" + row].Value = qCorrectDict[qCounter];
+                classResultsSheet.get_Range("$" + col + "$" + row + ":" + "$" + col + "$" + row).Value = qCorrectDict[qCounter];
                 col = _ExcelColumnNumberToString(_ExcelColumnNameToNumber(col) + 1);
                 qCounter++;
             }
@@ -382,8 +382,8 @@ namespace EvveVan
 
             // This copies only the formats of the first data row down through the whole table
             // body.
-            classResultsSheet.Range["$" + list2[0] + "$" + list2[1] + ":" + "$" + list2[2] + "$" + list2[3]].AutoFill
-                (classResultsSheet.Range["$" + list2[0] + "$" + list2[1] + ":" + "$" + list1[2] + "$" + list1[3]], Excel.XlAutoFillType.xlFillFormats);
+            classResultsSheet.get_Range("$" + list2[0] + "$" + list2[1] + ":" + "$" + list2[2] + "$" + list2[3]).AutoFill
+                (classResultsSheet.get_Range("$" + list2[0] + "$" + list2[1] + ":" + "$" + list1[2] + "$" + list1[3]), Excel.XlAutoFillType.xlFillFormats);
 
             string[] list5 = list3;
             list5[1] = ((int.Parse(list5[1].Replace(":", string.Empty))) - 2).ToString();          
@@ -394,10 +394,10 @@ namespace EvveVan
             {
                 // The formula looks up the standard for question 1. The autofill below moves it
                 // across one column per question.
-                classResultsSheet.Range["$" + list5[0] + "$" + qStrCol + ":" + "$" + list5[0] + "$" + qStrCol].Value = "=IF(ISNA(VLOOKUP(IF(ISNUMBER(FIND(\"Q\",QuestionsTable[[#Headers],[Q1]])),RIGHT(QuestionsTable[[#Headers],[Q1]],LEN(QuestionsTable[[#Headers],[Q1]])-FIND(\"Q\",QuestionsTable[[#Headers],[Q1]])),QuestionsTable[[#Headers],[Q1]]),ItemStandardsTable[#All],2,FALSE)),\" \",VLOOKUP(IF(ISNUMBER(FIND(\"Q\",QuestionsTable[[#Headers],[Q1]])),RIGHT(QuestionsTable[[#Headers],[Q1]],LEN(QuestionsTable[[#Headers],[Q1]])-FIND(\"Q\",QuestionsTable[[#Headers],[Q1]])),QuestionsTable[[#Headers],[Q1]]),ItemStandardsTable[#All],2,FALSE))";
+                classResultsSheet.get_Range("$" + list5[0] + "$" + qStrCol + ":" + "$" + list5[0] + "$" + qStrCol).Value = "=IF(ISNA(VLOOKUP(IF(ISNUMBER(FIND(\"Q\",QuestionsTable[[#Headers],[Q1]])),RIGHT(QuestionsTable[[#Headers],[Q1]],LEN(QuestionsTable[[#Headers],[Q1]])-FIND(\"Q\",QuestionsTable[[#Headers],[Q1]])),QuestionsTable[[#Headers],[Q1]]),ItemStandardsTable[#All],2,FALSE)),\" \",VLOOKUP(IF(ISNUMBER(FIND(\"Q\",QuestionsTable[[#Headers],[Q1]])),RIGHT(QuestionsTable[[#Headers],[Q1]],LEN(QuestionsTable[[#Headers],[Q1]])-FIND(\"Q\",QuestionsTable[[#Headers],[Q1]])),QuestionsTable[[#Headers],[Q1]]),ItemStandardsTable[#All],2,FALSE))";
             }
-            classResultsSheet.Range["$" + list5[0] + "$" + qStrCol + ":" + "$" + list5[0] + "$" + qStrCol].AutoFill(
-                classResultsSheet.Range["$" + list5[0] + "$" + qStrCol + ":" + "$" + list5[2] + "$" + qStrCol], Excel.XlAutoFillType.xlFillCopy);
+            classResultsSheet.get_Range("$" + list5[0] + "$" + qStrCol + ":" + "$" + list5[0] + "$" + qStrCol).AutoFill(
+                classResultsSheet.get_Range("$" + list5[0] + "$" + qStrCol + ":" + "$" + list5[2] + "$" + qStrCol), Excel.XlAutoFillType.xlFillCopy);
 
             if (appVersion <= 11.0)
             {
@@ -426,7 +426,7 @@ namespace EvveVan
                         value = value + (t.Id) + ", ";
                     if (value.Length > 1)
                         value = value.Substring(0, value.LastIndexOf(","));
-                    classResultsSheet.Range["$" + col + "$" + row + ":" + "$" + col + "$" + row].Value = value;
+                    classResultsSheet.get_Range("$" + col + "$" + row + ":" + "$" + col + "$" + row).Value = value;
                     col = _ExcelColumnNumberToString(_ExcelColumnNameToNumber(col) + 1);
                     qCounter++;
                 }
@@ -435,8 +435,8 @@ namespace EvveVan
             // Insert Student results in questions table in Class Results sheet. 
             string[] list6 = list5;
             // This copies formats onto the row three below the last table row.
-            classResultsSheet.Range["$" + list6[0] + "$" + (int.Parse(list6[3]) + 3) + ":" + "$" + list6[0] + "$" + (int.Parse(list6[3]) + 3)].AutoFill
-                (classResultsSheet.Range["$" + list6[0] + "$" + (int.Parse(list6[3]) + 3) + ":" + "$" + list6[2] + "$" + (int.Parse(list6[3]) + 3)], Excel.XlAutoFillType.xlFillFormats);
+            classResultsSheet.get_Range("$" + list6[0] + "$" + (int.Parse(list6[3]) + 3) + ":" + "$" + list6[0] + "$" + (int.Parse(list6[3]) + 3)).AutoFill
+                (classResultsSheet.get_Range("$" + list6[0] + "$" + (int.Parse(list6[3]) + 3) + ":" + "$" + list6[2] + "$" + (int.Parse(list6[3]) + 3)), Excel.XlAutoFillType.xlFillFormats);
             list6[1] = ((int.Parse(list6[3]) + 1)).ToString();
             list6[3] = list6[1];
             // colNo is two columns left of the table's first column. Row labels go one column
@@ -451,14 +451,14 @@ namespace EvveVan
                 // Missing/Multiple counts blanks plus answers longer than the key text in L15,
                 // which catches multiple marks. The L15 reference is relative, so the autofill
                 // shifts it along with each question column.
-                classResultsSheet.Range["$" + list6[0] + "$" + list6[1] + ":" + "$" + list6[0] + "$" + list6[1]].Formula = "=COUNTIF(QuestionsTable[Q1],\"\")+SUMPRODUCT(--(LEN(QuestionsTable[Q1])>LEN(L15)))";
+                classResultsSheet.get_Range("$" + list6[0] + "$" + list6[1] + ":" + "$" + list6[0] + "$" + list6[1]).Formula = "=COUNTIF(QuestionsTable[Q1],\"\")+SUMPRODUCT(--(LEN(QuestionsTable[Q1])>LEN(L15)))";
             }
-            classResultsSheet.Range["$" + _ExcelColumnNumberToString(colNo - 1) + "$" + list6[1] + ":" + "$" + _ExcelColumnNumberToString(colNo - 1) + "$" + list6[1]].Value = "Missing/Multiple";
-            classResultsSheet.Range["$" + _ExcelColumnNumberToString(colNo) + "$" + list6[1] + ":" + "$" + _ExcelColumnNumberToString(colNo) + "$" + list6[1]].Cells.WrapText = true;
+            classResultsSheet.get_Range("$" + _ExcelColumnNumberToString(colNo - 1) + "$" + list6[1] + ":" + "$" + _ExcelColumnNumberToString(colNo - 1) + "$" + list6[1]).Value = "Missing/Multiple";
+            classResultsSheet.get_Range("$" + _ExcelColumnNumberToString(colNo) + "$" + list6[1] + ":" + "$" + _ExcelColumnNumberToString(colNo) + "$" + list6[1]).Cells.WrapText = true;
             if (appVersion > 11.0)
             {
-                classResultsSheet.Range["$" + list6[0] + "$" + list6[1] + ":" + "$" + list6[0] + "$" + list6[1]].AutoFill(
-                classResultsSheet.Range["$" + list6[0] + "$" + list6[1] + ":" + "$" + list6[2] + "$" + list6[1]], Excel.XlAutoFillType.xlFillCopy);
+                classResultsSheet.get_Range("$" + list6[0] + "$" + list6[1] + ":" + "$" + list6[0] + "$" + list6[1]).AutoFill(
+                classResultsSheet.get_Range("$" + list6[0] + "$" + list6[1] + ":" + "$" + list6[2] + "$" + list6[1]), Excel.XlAutoFillType.xlFillCopy);
             }
             if (appVersion <= 11.0)
             {
@@ -469,7 +469,7 @@ namespace EvveVan
                 {
                     // The key is the 1-based question number as a string, and every question must
                     // have an entry.
-                    classResultsSheet.Range["$" + col + "$" + row + ":" + "$" + col + "$" + row].Value = missingDIctionary[(qCounter + 1).ToString()];
+                    classResultsSheet.get_Range("$" + col + "$" + row + ":" + "$" + col + "$" + row).Value = missingDIctionary[(qCounter + 1).ToString()];
                     col = _ExcelColumnNumberToString(_ExcelColumnNameToNumber(col) + 1);
                     qCounter++;
                 }
@@ -482,7 +482,7 @@ namespace EvveVan
             {
                 // Incorrect counts answers that differ from the key, minus the blanks and multiple
                 // marks already counted as Missing/Multiple.
-                classResultsSheet.Range["$" + list7[0] + "$" + list7[1] + ":" + "$" + list7[0] + "$" + list7[1]].Formula = "=COUNTIF(QuestionsTable[Q1],\"<>\"&L15)-(COUNTIF(QuestionsTable[Q1],\"\")+SUMPRODUCT(--(LEN(QuestionsTable[Q1])>LEN(L15))))";
+                classResultsSheet.get_Range("$" + list7[0] + "$" + list7[1] + ":" + "$" + list7[0] + "$" + list7[1]).Formula = "=COUNTIF(QuestionsTable[Q1],\"<>\"&L15)-(COUNTIF(QuestionsTable[Q1],\"\")+SUMPRODUCT(--(LEN(QuestionsTable[Q1])>LEN(L15))))";
             }
             else
             {
@@ -491,23 +491,23 @@ namespace EvveVan
                 qCounter = 0;
                 while (qCounter < studentScores[0].SID_StudentItemData.Length) // Rows
                 {
-                    classResultsSheet.Range["$" + col + "$" + row + ":" + "$" + col + "$" + row].Value = qIncorrectDict[qCounter];
+                    classResultsSheet.get_Range("$" + col + "$" + row + ":" + "$" + col + "$" + row).Value = qIncorrectDict[qCounter];
                     col = _ExcelColumnNumberToString(_ExcelColumnNameToNumber(col) + 1);
                     qCounter++;
                 }
             }
-            classResultsSheet.Range["$" + _ExcelColumnNumberToString(colNo - 1) + "$" + list7[1] + ":" + "$" + _ExcelColumnNumberToString(colNo - 1) + "$" + list7[1]].Value = "Incorrect";
+            classResultsSheet.get_Range("$" + _ExcelColumnNumberToString(colNo - 1) + "$" + list7[1] + ":" + "$" + _ExcelColumnNumberToString(colNo - 1) + "$" + list7[1]).Value = "Incorrect";
             // The "Total Correct" label sits two rows above Incorrect and is written only for more
             // than one student.
             if (studentScores.Length > 1)
-                classResultsSheet.Range["$" + _ExcelColumnNumberToString(colNo - 1) + "$" + (int.Parse(list7[1]) - 2) + ":" + "$" + _ExcelColumnNumberToString(colNo - 1) + "$" + (int.Parse(list7[1]) - 2)].Value = "Total Correct";
+                classResultsSheet.get_Range("$" + _ExcelColumnNumberToString(colNo - 1) + "$" + (int.Parse(list7[1]) - 2) + ":" + "$" + _ExcelColumnNumberToString(colNo - 1) + "$" + (int.Parse(list7[1]) - 2)).Value = "Total Correct";
 
             if (appVersion > 11.0)
             {
                 // list5 and list7 are the same array, so the source cell and the fill range both
                 // start in the table's first column.
-                classResultsSheet.Range["$" + list5[0] + "$" + list7[1] + ":" + "$" + list7[0] + "$" + list7[1]].AutoFill
-                    (classResultsSheet.Range["$" + list7[0] + "$" + list7[1] + ":" + "$" + list7[2] + "$" + list7[1]], Excel.XlAutoFillType.xlFillCopy);            
+                classResultsSheet.get_Range("$" + list5[0] + "$" + list7[1] + ":" + "$" + list7[0] + "$" + list7[1]).AutoFill
+                    (classResultsSheet.get_Range("$" + list7[0] + "$" + list7[1] + ":" + "$" + list7[2] + "$" + list7[1]), Excel.XlAutoFillType.xlFillCopy);            
             }
 
             // Only the first data row is shaded.

@@ -42,7 +42,7 @@ namespace EvveVan
 
 
             //Write in B7, B8, B9
-            markQualityAnalysisSheet.Range["$B$7:$B$7"].Value2 = map.MiscInfoMap[MISC_TEACHER];
+            markQualityAnalysisSheet.get_Range("$B$7:$B$7").Value2 = map.MiscInfoMap[MISC_TEACHER];
             String classData = String.Empty;
             // Class and period are joined with " / ", for example "Math" and "3" give "Math / 3".
             // When only one is present, it stands alone without the separator.
@@ -54,11 +54,11 @@ namespace EvveVan
                     classData += " / ";
                 classData += map.MiscInfoMap[MISC_PERIOD];
             }
-            markQualityAnalysisSheet.Range["$B$8:$B$8"].Value2 = classData;
-            markQualityAnalysisSheet.Range["$B$9:$B$9"].Value2 = map.MiscInfoMap[MISC_TEST_NAME];
+            markQualityAnalysisSheet.get_Range("$B$8:$B$8").Value2 = classData;
+            markQualityAnalysisSheet.get_Range("$B$9:$B$9").Value2 = map.MiscInfoMap[MISC_TEST_NAME];
             // Links to cell B11 of the RenvivikData sheet, so the cell follows that sheet instead
             // of holding a copied value.
-            markQualityAnalysisSheet.Range["$B$10:$B$10"].Formula = "=RenvivikData!B11";
+            markQualityAnalysisSheet.get_Range("$B$10:$B$10").Formula = "=RenvivikData!B11";
 
             if (appVersion > 11)
             {

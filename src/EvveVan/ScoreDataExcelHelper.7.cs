@@ -242,7 +242,7 @@ namespace EvveVan
 			}
 
 			// update some of the student data
-			studentResultsSheet.Range["$B$7:$B$7"].Value2 = map.MiscInfoMap[MISC_TEACHER];
+			studentResultsSheet.get_Range("$B$7:$B$7").Value2 = map.MiscInfoMap[MISC_TEACHER];
 
 			string asClassPeriod = string.Empty;
 			if (!string.IsNullOrWhiteSpace(map.MiscInfoMap[MISC_CLASS]))
@@ -254,9 +254,9 @@ namespace EvveVan
 					asClassPeriod += " / ";
 				asClassPeriod += map.MiscInfoMap[MISC_PERIOD];
 			}
-			studentResultsSheet.Range["$E$7:$E$7"].Value2 = asClassPeriod;
-			studentResultsSheet.Range["$B$8:$B$8"].Value2 = map.MiscInfoMap[MISC_TEST_NAME];
-            studentResultsSheet.Range["$B$9:$B$9"].Formula = "=ScantronData!B11";
+			studentResultsSheet.get_Range("$E$7:$E$7").Value2 = asClassPeriod;
+			studentResultsSheet.get_Range("$B$8:$B$8").Value2 = map.MiscInfoMap[MISC_TEST_NAME];
+            studentResultsSheet.get_Range("$B$9:$B$9").Formula = "=RenvivikData!B11";
 
 			if (appVersion > 11)
 			{
@@ -266,16 +266,16 @@ namespace EvveVan
 				studentResultsTable.ListColumns[2].Range.Formula = "=IF(VLOOKUP($B$6&\":\"&StudentResultsTable[[#This Row],[Question]],NormalizedAnswersTable[],3,FALSE)=\"\",\"\",VLOOKUP($B$6&\":\"&StudentResultsTable[[#This Row],[Question]],NormalizedAnswersTable[],3,FALSE))";
 				// The approximate-match VLOOKUP on the grading scale assumes the scale is sorted
 				// ascending; a score below the first break shows blank.
-				studentResultsSheet.Range["$E$13:$E$13"].Formula = "=IF(ISNA(VLOOKUP(F12,GradingScaleTable,3,TRUE)),\"\",VLOOKUP(F12,GradingScaleTable,3,TRUE))";
+				studentResultsSheet.get_Range("$E$13:$E$13").Formula = "=IF(ISNA(VLOOKUP(F12,GradingScaleTable,3,TRUE)),\"\",VLOOKUP(F12,GradingScaleTable,3,TRUE))";
 			}
 			else
 			{
-				var sTrn = "ScantronData!" + dataDumpWorkSheet.ListObjects[TABLE_GRADING_SCALE].Range.Address[Missing.Value, Missing.Value, XlReferenceStyle.xlA1, Missing.Value, Missing.Value];
-				var svn = "ScantronData!" + dataDumpWorkSheet.ListObjects[TABLE_NORMALIZED_ANSWERS].Range.Address[Missing.Value, Missing.Value, XlReferenceStyle.xlA1, Missing.Value, Missing.Value];
+				var sTrn = "RenvivikData!" + dataDumpWorkSheet.ListObjects[TABLE_GRADING_SCALE].Range.get_Address(Missing.Value, Missing.Value, XlReferenceStyle.xlA1, Missing.Value, Missing.Value);
+				var svn = "RenvivikData!" + dataDumpWorkSheet.ListObjects[TABLE_NORMALIZED_ANSWERS].Range.get_Address(Missing.Value, Missing.Value, XlReferenceStyle.xlA1, Missing.Value, Missing.Value);
 
 				studentResultsTable.ListColumns[2].Range.Formula = "=IF(VLOOKUP($B$6&\":\"&A15," + svn + ",3,FALSE)=\"\",\"\",VLOOKUP($B$6&\":\"&A15," + svn + ",3,FALSE))";
 				studentResultsTable.ListColumns[3].Range.Formula = "=VLOOKUP(\"KEY:\"&A15," + svn + ",3,FALSE)";
-				studentResultsSheet.Range["$E$13:$E$13"].Formula = "=IF(ISNA(VLOOKUP(F12," + sTrn + ",3,TRUE)),\"\",VLOOKUP(F12," + sTrn + ",3,TRUE))";
+				studentResultsSheet.get_Range("$E$13:$E$13").Formula = "=IF(ISNA(VLOOKUP(F12," + sTrn + ",3,TRUE)),\"\",VLOOKUP(F12," + sTrn + ",3,TRUE))";
 			}
 
 			studentResultsTable.ListColumns[3].Name ="Correct Answer";
@@ -347,7 +347,7 @@ namespace EvveVan
 			int breakpointCount = map.GradingScaleBreakpoints.Count;
 			_ResizeTableRange(scoreDistributionSheet, scoreDistributionTable, breakpointCount);
 
-			scoreDistributionSheet.Range["$C$4:$C$4"].Value2 = map.MiscInfoMap[MISC_TEACHER];
+			scoreDistributionSheet.get_Range("$C$4:$C$4").Value2 = map.MiscInfoMap[MISC_TEACHER];
 
 			string sClassPeriod = string.Empty;
 			if (!string.IsNullOrWhiteSpace(map.MiscInfoMap[MISC_CLASS]))
@@ -359,17 +359,17 @@ namespace EvveVan
 					sClassPeriod += " / ";
 				sClassPeriod += map.MiscInfoMap[MISC_PERIOD];
 			}
-			scoreDistributionSheet.Range["$C$5:$C$5"].Value2 = sClassPeriod;
-			scoreDistributionSheet.Range["$C$6:$C$6"].Value2 = map.MiscInfoMap[MISC_TEST_NAME];
-            scoreDistributionSheet.Range["$C$7:$C$7"].Formula = "=ScantronData!B11";
+			scoreDistributionSheet.get_Range("$C$5:$C$5").Value2 = sClassPeriod;
+			scoreDistributionSheet.get_Range("$C$6:$C$6").Value2 = map.MiscInfoMap[MISC_TEST_NAME];
+            scoreDistributionSheet.get_Range("$C$7:$C$7").Formula = "=RenvivikData!B11";
 
 
 			if (appVersion > 11)
 			{
-				((Range)scoreDistributionTable.ListRows[1].Range.Cells[1, 1]).Formula = "=100*ScantronData!BT2&\" - \"&100*ScantronData!BU2";
-				((Range)scoreDistributionTable.ListRows[1].Range.Cells[1, 2]).Formula = "=ScantronData!BV2";
-				((Range)scoreDistributionTable.ListRows[1].Range.Cells[1, 3]).Formula = "=($C$8+ScantronData!$AC$2)*ScantronData!BT2&\" - \"&($C$8+ScantronData!$AC$2)*ScantronData!BU2";
-				((Range)scoreDistributionTable.ListRows[1].Range.Cells[1, 4]).Formula = "=SUMPRODUCT(--(ClassResultsTable[Total % Score] >= (0 + ScantronData!BT2)), --(ClassResultsTable[Total % Score] <= (0 + ScantronData!BU2)))";
+				((Range)scoreDistributionTable.ListRows[1].Range.Cells[1, 1]).Formula = "=100*RenvivikData!BT2&\" - \"&100*RenvivikData!BU2";
+				((Range)scoreDistributionTable.ListRows[1].Range.Cells[1, 2]).Formula = "=RenvivikData!BV2";
+				((Range)scoreDistributionTable.ListRows[1].Range.Cells[1, 3]).Formula = "=($C$8+RenvivikData!$AC$2)*RenvivikData!BT2&\" - \"&($C$8+RenvivikData!$AC$2)*RenvivikData!BU2";
+				((Range)scoreDistributionTable.ListRows[1].Range.Cells[1, 4]).Formula = "=SUMPRODUCT(--(ClassResultsTable[Total % Score] >= (0 + RenvivikData!BT2)), --(ClassResultsTable[Total % Score] <= (0 + RenvivikData!BU2)))";
 			}
 			else
 			{

@@ -51,6 +51,130 @@ namespace EvveVan
 
         public static bool CancellationPending { get; set; }
 
+        /// <summary>
+        /// Writes the report set of one test. The caller has copied the template to reportPath;
+        /// each part of the record (one per key layout) is written from it into its own workbook
+        /// in a new folder named after the test. Returns reportPath, the template copy that the
+        /// caller deletes once the run is over. A cancel (CancellationPending) throws
+        /// OperationCanceledException, so that the caller keeps the test file for another run.
+        /// </summary>
+        public static string GenerateReports(string reportPath, ScoreDataRecord record, AssignmentDetail assignmentDetail, bool openReport, string itdFileName)
+        {
+            EvveVanUtility.RecordExistingProcesses();
+            Microsoft.Office.Interop.Excel.Application excelApp = (Microsoft.Office.Interop.Excel.Application)Microsoft.VisualBasic.Interaction.CreateObject("Excel.Application");
+            string reportDir = null;
+            try
+            {
+                double appVersion = Double.Parse(excelApp.Version, System.Globalization.CultureInfo.InvariantCulture);
+                AssignmentDetail map = _PrepareAssignmentDetailMap(assignmentDetail, record);
+                RefineDuplicateRecords(record, map);
+
+                // The callers join folder and name with a backslash, which is no separator for Path
+                // under Mono, so the name is split off at either separator.
+                int nameStart = reportPath.LastIndexOfAny(new char[] { '\\', '/' }) + 1;
+                foreach (ScoreDataRecord part in _SplitRecordBasedOnObjectiveSubjective(record))
+                {
+                    // A key layout that no student took has nothing to report.
+                    if (part.SSD_StudentData.Length == 0)
+                        continue;
+                    if (reportDir == null)
+                        reportDir = GetUniqueDirName(reportPath.Substring(0, nameStart - 1), map.MiscInfoMap["AssessmentName"], record.SDH_DataHeader.SDT_SessionDate);
+                    // The part's file is named after its key versions, e.g. Test_12012026_AB.xls.
+                    string reportFile = reportDir + "\\" + System.IO.Path.GetFileNameWithoutExtension(reportPath.Substring(nameStart)) + "_"
+                        + string.Concat(part.SKD_KeyData.Select(key => key.SKH_KeyHeader.TKV_Version)) + System.IO.Path.GetExtension(reportPath);
+                    _WriteReport(excelApp, reportPath, reportFile, part, map, itdFileName, appVersion);
+                }
+
+                if (openReport && reportDir != null)
+                {
+                    // The reports are written; failing to open them (Mono cannot open documents)
+                    // is only logged.
+                    try
+                    {
+                        EvveVanUtility.OpenReportFile(reportDir);
+                    }
+                    catch (Exception ex)
+                    {
+                        LogWriter.LogException(ex);
+                    }
+                }
+            }
+            catch (OperationCanceledException)
+            {
+                // A cancelled run leaves neither the template copy nor an empty report folder.
+                System.IO.File.Delete(reportPath);
+                if (reportDir != null && System.IO.Directory.GetFileSystemEntries(reportDir).Length == 0)
+                    System.IO.Directory.Delete(reportDir);
+                throw;
+            }
+            finally
+            {
+                excelApp.Quit();
+                EvveVanUtility.KillNewExcelInstances();
+            }
+            return reportPath;
+        }
+
+        /// <summary>
+        /// Fills a workbook opened from the template with one part of the record and saves it as
+        /// reportFile. Each step runs after the steps whose tables it reads; a cancel stops between
+        /// steps and nothing is saved.
+        /// </summary>
+        static void _WriteReport(Microsoft.Office.Interop.Excel.Application excelApp, string templatePath, string reportFile, ScoreDataRecord part,
+            AssignmentDetail map, string itdFileName, double appVersion)
+        {
+            Workbook workbook = excelApp.Workbooks.Open(templatePath);
+            try
+            {
+                Worksheet data = (Worksheet)workbook.Sheets["RenvivikData"];
+                Worksheet classResults = (Worksheet)workbook.Sheets["Class Results"];
+                Worksheet itemAnalysis = (Worksheet)workbook.Sheets["Item Analysis"];
+                Worksheet markQuality = (Worksheet)workbook.Sheets["Mark Quality"];
+                Worksheet studentResults = (Worksheet)workbook.Sheets["Student Results"];
+                Worksheet scoreDistribution = (Worksheet)workbook.Sheets["Score Distribution"];
+                // In test number order, as the class results list them, so that the rows of the
+                // questions table beside them, written in this order, belong to the same students.
+                ScoreStudentData[] students = part.SSD_StudentData.OrderBy(student => int.Parse(student.SSH_StudentDataHeader.SUN_TestNumber)).ToArray();
+                ScoreKeyData[] keys = part.SKD_KeyData;
+                int itemCount = _GetItemCountInKey(map.KeyVersionMap, students[0].SSH_StudentDataHeader.STV_TestVersion);
+
+                Action[] steps =
+                {
+                    () => _UpdateScoreDataHeader(data, part.SDH_DataHeader),
+                    () => _UpdateStudentHeader(data, students),
+                    () => _UpdateStudentDetails(data, students),
+                    () => _UpdateKeyHeader(data, keys),
+                    () => _UpdateKeyItemDetails(data, keys),
+                    () => _UpdateStandardsTable(data, map.Standards),
+                    () => _UpdateStudentListTable(data, map.Students),
+                    () => _UpdateKeyVersionsTable(data, map.KeyVersionMap),
+                    () => _UpdateMiscTable(data, map.MiscInfoMap),
+                    () => _UpdateGradingScale(data, map.GradingScaleBreakpoints),
+                    () => _UpdateNormalizedAnswersTable(data, students, map.KeyVersionMap, keys, map),
+                    () => _UpdateBiserialTable(excelApp, data, students, map, appVersion),
+                    () => _UpdateItemStandardsTable(excelApp, data, map.ItemStandards, itemCount, part, map, appVersion),
+                    () => _UpdateClassResultsSheet(excelApp, classResults, students, map, part, itdFileName, appVersion),
+                    () => _UpdateQuestionsTable(excelApp, classResults, students, map, keys, data, appVersion, part),
+                    () => _UpdateCountTable(data, classResults),
+                    () => _UpdateItemAnalysisSheet(excelApp, itemAnalysis, students, map, data, part, data, appVersion),
+                    () => _UpdateMarkQualityAnalysisSheet(excelApp, markQuality, students, keys, map, appVersion),
+                    () => _UpdateStudentResultsSheet(excelApp, studentResults, data, students, map, appVersion),
+                    () => _UpdateScoreDistributionSheet(excelApp, scoreDistribution, map, part, appVersion)
+                };
+                foreach (Action step in steps)
+                {
+                    if (CancellationPending)
+                        throw new OperationCanceledException();
+                    step();
+                }
+                workbook.SaveAs(reportFile);
+            }
+            finally
+            {
+                workbook.Close(false);
+            }
+        }
+
 
 
         /// <summary>

@@ -42,7 +42,7 @@ namespace EvveVan
                 FMJ_FirmwareRevisionMajor = _GetAttributeValue(node, "FMJ"),
                 FMM_FirmwareRevisionMinor = _GetAttributeValue(node, "FMM"),
                 SPC_SiteTotalPageCount = _GetAttributeValue(node, "SPC"),
-                SGC_SiteGenuiteScantronFormCount = _GetAttributeValue(node, "SGC"),
+                SGC_SiteGenuiteRenvivikFormCount = _GetAttributeValue(node, "SGC"),
                 MPC_MachineTotalPageCount = _GetAttributeValue(node, "MPC"),
                 UNP_NamePassword = _GetAttributeValue(node, "UNP"),
                 CIN_ClassInformation = _GetAttributeValue(node, "CIN"),

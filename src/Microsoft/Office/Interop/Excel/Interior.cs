@@ -8,7 +8,7 @@ namespace Microsoft.Office.Interop.Excel
     /// Late-bound dispatch interface; the DispIds must match the spreadsheet type library or calls
     /// reach the wrong member.
     /// </summary>
-    [ComImport, TypeIdentifier, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("00020870-0000-0000-C000-000000000046")]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("00020870-0000-0000-C000-000000000046")]
     public interface Interior
     {
         /// <summary>

@@ -10,7 +10,7 @@ namespace Microsoft.Office.Interop.Excel
     /// library.
     /// </summary>
     [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("00024473-0000-0000-C000-000000000046")]
-    [DefaultMember("_Default"), TypeIdentifier]
+    [DefaultMember("_Default")]
     public interface ListColumn
     {
         string Name

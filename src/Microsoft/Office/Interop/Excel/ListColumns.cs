@@ -8,7 +8,7 @@ namespace Microsoft.Office.Interop.Excel
     /// <summary>
     /// Indexed by name or by position through a VARIANT; DispId 0 is the default member.
     /// </summary>
-    [ComImport, Guid("00024472-0000-0000-C000-000000000046"), TypeIdentifier, InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [ComImport, Guid("00024472-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface ListColumns : IEnumerable
     {
         [IndexerName("_Default")]

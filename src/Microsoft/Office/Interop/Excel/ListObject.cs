@@ -9,7 +9,7 @@ namespace Microsoft.Office.Interop.Excel
     /// A table on a worksheet. Only members used here are declared, each bound by its DispId rather
     /// than by vtable order.
     /// </summary>
-    [ComImport, Guid("00024471-0000-0000-C000-000000000046"), TypeIdentifier, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), DefaultMember("_Default")]
+    [ComImport, Guid("00024471-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), DefaultMember("_Default")]
     public interface ListObject
     {
         /// <summary>

@@ -8,7 +8,7 @@ namespace Microsoft.Office.Interop.Excel
     /// <summary>
     /// Collection of the tables on a sheet, indexed by name or by position.
     /// </summary>
-    [ComImport, TypeIdentifier, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("00024470-0000-0000-C000-000000000046")]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("00024470-0000-0000-C000-000000000046")]
     public interface ListObjects : IEnumerable
     {
         [IndexerName("_Default")]

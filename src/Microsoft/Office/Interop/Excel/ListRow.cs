@@ -7,7 +7,7 @@ namespace Microsoft.Office.Interop.Excel
     /// <summary>
     /// One data row of a table.
     /// </summary>
-    [ComImport, TypeIdentifier, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("00024475-0000-0000-C000-000000000046")]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("00024475-0000-0000-C000-000000000046")]
     public interface ListRow
     {
         Range Range

@@ -8,7 +8,7 @@ namespace Microsoft.Office.Interop.Excel
     /// <summary>
     /// Data rows only, excluding the header row.
     /// </summary>
-    [ComImport, TypeIdentifier, Guid("00024474-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [ComImport, Guid("00024474-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface ListRows : IEnumerable
     {
         [IndexerName("_Default")]

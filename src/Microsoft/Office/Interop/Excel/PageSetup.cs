@@ -8,7 +8,7 @@ namespace Microsoft.Office.Interop.Excel
     /// Print layout settings for a sheet; each property uses the dispatch id of the type library
     /// member.
     /// </summary>
-    [ComImport, Guid("000208B4-0000-0000-C000-000000000046"), TypeIdentifier, InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [ComImport, Guid("000208B4-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface PageSetup
     {
         /// <summary>

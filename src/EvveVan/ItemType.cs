@@ -1,0 +1,7 @@
+namespace EvveVan
+{
+    public enum ItemType
+    {
+        MCQ
+    }
+}

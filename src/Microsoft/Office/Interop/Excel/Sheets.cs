@@ -1,0 +1,29 @@
+namespace Microsoft.Office.Interop.Excel
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// The sheets of a workbook, indexed by name or by position; an item is a dispatch object to be
+    /// cast to the sheet type.
+    /// </summary>
+    [ComImport, Guid("000208D7-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface Sheets : IEnumerable
+    {
+        [IndexerName("_Default")]
+        object this[[In, MarshalAs(UnmanagedType.Struct)] object Index]
+        {
+            [MethodImpl(MethodImplOptions.PreserveSig), DispId(0)]
+            [return: MarshalAs(UnmanagedType.IDispatch)]
+            get;
+        }
+        /// <summary>
+        /// DispId -4 returns the enumerator so the collection works with foreach.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.PreserveSig), DispId(-4)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new IEnumerator GetEnumerator();
+    }
+}

@@ -1,0 +1,217 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ClosedXML.Excel;
+using Xunit;
+
+namespace EvveVan.Tests
+{
+    /// <summary>
+    /// Report sets written through the stand-in for Excel and read back with ClosedXML.
+    /// </summary>
+    [Collection("Settings")]
+    public class ReportTests : IDisposable
+    {
+        private readonly string _Root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "evvevan-report-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("EVVEVAN_MEDIA_ROOT", null);
+            Directory.Delete(_Root, true);
+        }
+
+        private string _Folder(string name)
+        {
+            return Directory.CreateDirectory(Path.Combine(_Root, name)).FullName;
+        }
+
+        private static T _Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        private static void _Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Runs the form's messages until its workers are done, the ones their completion starts
+        /// included.
+        /// </summary>
+        private static void _Pump(object form, params string[] workers)
+        {
+            while (workers.Any(worker => _Field<BackgroundWorker>(form, worker).IsBusy))
+                Application.DoEvents();
+        }
+
+        /// <summary>
+        /// A test file on a drive and in the test folder (as the tray copies it), and empty test
+        /// and report folders set in the settings. Forms post their workers' completion to this
+        /// thread.
+        /// </summary>
+        private string _Setup()
+        {
+            string drive = _Folder(Path.Combine("media", "USB1", Properties.Settings.Default.TestFileDrivePath));
+            Environment.SetEnvironmentVariable("EVVEVAN_MEDIA_ROOT", Path.Combine(_Root, "media"));
+            EvveVanSettings.TestFilePath = _Folder("tests");
+            EvveVanSettings.ExcelReportPath = _Folder("reports");
+            EvveVanSettings.SplashScreenShown = true;
+            File.WriteAllText(Path.Combine(drive, "TwoVersions.itd"), SampleText());
+            File.WriteAllText(Path.Combine(_Root, "tests", "TwoVersions.itd"), SampleText());
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            return drive;
+        }
+
+        internal static string SampleText()
+        {
+            return File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "TwoVersions.itd"));
+        }
+
+        /// <summary>
+        /// The workbooks in a report folder, by file name.
+        /// </summary>
+        internal static XLWorkbook Report(string folder, string fileName)
+        {
+            return new XLWorkbook(new MemoryStream(File.ReadAllBytes(Path.Combine(folder, fileName))));
+        }
+
+        [Fact]
+        public void GenerateReports_SplitsByKeyLayout_MakesIdsUnique_AndGradesByBreakpoints()
+        {
+            // Student 1002 becomes a second 1001; key C has four items and its own student.
+            string text = SampleText().Replace("SIN=\"1002\"", "SIN=\"1001\"").Replace("</SSD>",
+                "<SSH SIN=\"1006\" STV=\"C\" SUN=\"6\" SMC=\"3\" SSS=\"0\" STS=\"3\" />"
+                + string.Concat(Enumerable.Repeat("<SID SVM=\"A\" SOV=\"90000\" SIE=\"C\" />", 3)) + "<SID SVM=\"B\" SOV=\"09000\" SIE=\"I\" /></SSD>")
+                .Replace("<SSD>", "<SKD><SKH TID=\"103\" TKV=\"C\" KSS=\"0\" KIT=\"4\" /><KIC KNC=\"5\" />"
+                + string.Concat(Enumerable.Repeat("<KID KVA=\"A\" KOV=\"90000\" />", 4)) + "</SKD><SSD>");
+            ScoreDataRecord record = ScoreDataRecordParser.ExtractScoreData(text);
+            AssignmentDetail detail = new AssignmentDetail();
+            AssignmentDetailParser.ExtractAssignmentInfo(string.Empty, string.Empty, detail, -1, record);
+            detail.GradingScaleBreakpoints.Add(new Breakpoint { Start = 60, End = 100, Grade = "P" });
+            detail.GradingScaleBreakpoints.Add(new Breakpoint { Start = 0, End = 59, Grade = "F" });
+            string reportPath = Path.Combine(_Root, "Test_12012026.xls");
+            EvveVanUtility.SaveEmbeddedResource(typeof(ScoreDataExcelHelper).Assembly, Properties.Settings.Default.TemplateFileName, reportPath);
+
+            Assert.Equal(reportPath, ScoreDataExcelHelper.GenerateReports(reportPath, record, detail, false, "Rules.itd"));
+
+            string folder = Path.Combine(_Root, "Test_12012026");
+            Assert.Equal(new[] { "Test_12012026_AB.xls", "Test_12012026_C.xls" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f));
+            using (XLWorkbook report = Report(folder, "Test_12012026_AB.xls"))
+            {
+                IXLWorksheet classResults = report.Worksheet("Class Results");
+                Assert.Equal(new[] { "1001 (SN-1)", "1001 (SN-2)", "1003", "1004", "1005" }, Enumerable.Range(16, 5).Select(r => classResults.Cell(r, 2).GetString()));
+                Assert.Equal(new[] { "P", "P", "P", "F", "F" }, Enumerable.Range(16, 5).Select(r => classResults.Cell(r, 4).GetString()));
+                // Percent bands become point bands of the 5-point test; breakpoints are sorted by start.
+                IXLWorksheet distribution = report.Worksheet("Score Distribution");
+                Assert.Equal(new object[] { "0 - 59", "F", "0 - 2.95", 2.0 }, Enumerable.Range(1, 4).Select(c => distribution.Cell(11, c).Value));
+                Assert.Equal(new object[] { "60 - 100", "P", "3 - 5", 3.0 }, Enumerable.Range(1, 4).Select(c => distribution.Cell(12, c).Value));
+            }
+            using (XLWorkbook report = Report(folder, "Test_12012026_C.xls"))
+                Assert.Equal("1006", report.Worksheet("Class Results").Cell(16, 2).GetString());
+        }
+
+        [Fact]
+        public void GenerateReports_CancelledThrowsAndLeavesNothing()
+        {
+            ScoreDataRecord record = ScoreDataRecordParser.ExtractScoreData(SampleText());
+            string reportPath = Path.Combine(_Root, "Test_12012026.xls");
+            EvveVanUtility.SaveEmbeddedResource(typeof(ScoreDataExcelHelper).Assembly, Properties.Settings.Default.TemplateFileName, reportPath);
+            AssignmentDetail detail = new AssignmentDetail();
+            AssignmentDetailParser.ExtractAssignmentInfo(string.Empty, string.Empty, detail, -1, record);
+
+            ScoreDataExcelHelper.CancellationPending = true;
+            try
+            {
+                Assert.Throws<OperationCanceledException>(() => ScoreDataExcelHelper.GenerateReports(reportPath, record, detail, false, "TwoVersions.itd"));
+            }
+            finally
+            {
+                ScoreDataExcelHelper.CancellationPending = false;
+            }
+            Assert.Empty(Directory.GetFileSystemEntries(_Root));
+        }
+
+        [Fact]
+        public void ShowMeResults_WritesTheReportSetAndArchivesTheTestFile()
+        {
+            string drive = _Setup();
+            ProgramFolder.Run(() =>
+            {
+                DashBoard dashBoard = new DashBoard();
+                _Pump(dashBoard, "bgWorkerLoad");
+                _Click(dashBoard, "btnShowMeResults_Click");
+                _Pump(dashBoard, "bgShowMeResults");
+                Assert.Equal("Reports created.", _Field<Label>(dashBoard, "lblReportStatus").Text);
+            });
+
+            // The template copy is gone; the report set stands in a folder named after the test.
+            string reports = Path.Combine(_Root, "reports");
+            Assert.Equal(new[] { "Test_12012026" }, Directory.GetFileSystemEntries(reports).Select(Path.GetFileName));
+            using (XLWorkbook report = Report(Path.Combine(reports, "Test_12012026"), "Test_12012026_AB.xls"))
+            {
+                IXLWorksheet classResults = report.Worksheet("Class Results");
+                Assert.Equal(new[] { "Key", "1001", "1002", "1003", "1004", "1005" }, Enumerable.Range(15, 6).Select(r => classResults.Cell(r, 2).GetString()));
+                Assert.Equal(new[] { "100%", "60%", "80%", "40%", "20%" }, Enumerable.Range(16, 5).Select(r => classResults.Cell(r, 8).GetString()));
+                Assert.Equal("-NA-", classResults.Cell(16, 4).GetString());
+                Assert.Equal(new object[] { 4.0, 3.0, 3.0, 2.0, 3.0 }, Enumerable.Range(12, 5).Select(c => classResults.Cell(22, c).Value));
+                // Item 1: 80% correct, key A, four students chose A and one chose B.
+                Assert.Equal(new[] { "1", "80%", "A", "4", "1" }, new[] { 1, 2, 4, 5, 6 }.Select(c => report.Worksheet("Item Analysis").Cell(18, c).GetString()));
+                // Student 1002 marked one answer light (7), one marginal (6) and omitted one.
+                Assert.Equal(new[] { "1002", "1", "2", "2" }, new[] { 7, 9, 10, 11 }.Select(c => report.Worksheet("Mark Quality").Cell(15, c).GetString()));
+                Assert.Equal("* * : 1001", report.Worksheet("Student Results").Cell("A4").GetString());
+                Assert.Equal("12/01/2026", report.Worksheet("RenvivikData").Cell("B11").GetString());
+            }
+            Assert.False(File.Exists(Path.Combine(drive, "TwoVersions.itd")));
+            Assert.True(File.Exists(Path.Combine(_Root, "tests", Properties.Settings.Default.ArchiveFolderName, "TwoVersions.itd")));
+        }
+
+        [Fact]
+        public void CreateReports_NamesAFaultyProfilesRow_AndWritesTheProfilesIntoTheReports()
+        {
+            _Setup();
+            string[] faulty = ProfileTests.FilledProfiles(changeClass: workbook => workbook.Worksheet("Grades").Name = "Scale");
+            string[] good = ProfileTests.FilledProfiles();
+            PropertyInfo fileName = typeof(FileUploadCell).GetProperty("FileName");
+            ProgramFolder.Run(() =>
+            {
+                Main main = new Main();
+                main.Show();
+                _Pump(main, "bgworkerLoad", "bgTablePanel");
+                TableLayoutPanel grid = _Field<TableLayoutPanel>(main, "pnlMainValue");
+                Assert.True(_Field<Button>(main, "btnViewReports").Top > _Field<TableLayoutPanel>(main, "pnlAssessmentDetail").Bottom);
+
+                fileName.SetValue(grid.GetControlFromPosition(6, 0), faulty[0]);
+                fileName.SetValue(grid.GetControlFromPosition(7, 0), faulty[1]);
+                _Click(main, "btnViewReports_Click");
+                _Pump(main, "bgWorkerValidateProfile", "bgWorker");
+                Assert.EndsWith(" in Checkbox No: 1", _Field<Label>(main, "lblErrorMessage").Text);
+                Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(_Root, "reports")));
+
+                fileName.SetValue(grid.GetControlFromPosition(6, 0), good[0]);
+                fileName.SetValue(grid.GetControlFromPosition(7, 0), good[1]);
+                _Click(main, "btnViewReports_Click");
+                _Pump(main, "bgWorkerValidateProfile", "bgWorker");
+                Assert.Equal("Reports created.", _Field<Label>(main, "lblReportStatus").Text);
+                main.Close();
+            });
+
+            using (XLWorkbook report = Report(Path.Combine(_Root, "reports", "Unit Quiz_12012026"), "Unit Quiz_12012026_AB.xls"))
+            {
+                IXLWorksheet classResults = report.Worksheet("Class Results");
+                Assert.Equal(new[] { "Ms Ito", "Unit Quiz", "Math / 3" }, new[] { "F4", "F5", "P4" }.Select(cell => classResults.Cell(cell).GetString()));
+                Assert.Equal(new[] { "1001", "Ann Lee", "P" }, new[] { 2, 3, 4 }.Select(c => classResults.Cell(16, c).GetString()));
+                Assert.Equal("F", classResults.Cell(19, 4).GetString());
+                // Objectives above the questions; 1003 took key B, its answers stand in key A's order.
+                Assert.Equal(new[] { "N1", "N2, X9" }, new[] { 12, 13 }.Select(c => classResults.Cell(13, c).GetString()));
+                Assert.Equal(new[] { "A", "B", "C", "AD", "E" }, Enumerable.Range(12, 5).Select(c => classResults.Cell(18, c).GetString()));
+                Assert.Equal("Ann Lee : 1001", report.Worksheet("Student Results").Cell("A4").GetString());
+                Assert.Equal(new[] { "0 - 59", "F", "60 - 100", "P" }, new[] { "A11", "B11", "A12", "B12" }.Select(cell => report.Worksheet("Score Distribution").Cell(cell).GetString()));
+            }
+        }
+    }
+}
