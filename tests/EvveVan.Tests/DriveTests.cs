@@ -69,7 +69,7 @@ namespace EvveVan.Tests
         {
             _PutSample(_TestFolder);
             ScoreDataRecord record = null;
-            ProgramFolder.Run(() => record = Assert.Single(EvveVanUtility.ReadAssignmentInfofromTestFiles()));
+            AsTheProgram.Run(() => record = Assert.Single(EvveVanUtility.ReadAssignmentInfofromTestFiles()));
 
             Assert.Equal(new[] { "A", "B" }, record.SKD_KeyData.Select(k => k.SKH_KeyHeader.TKV_Version));
             Assert.Equal(new[] { "1001", "1002", "1003", "1004", "1005" },

@@ -1,9 +1,7 @@
 using System;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using Xunit;
@@ -29,30 +27,9 @@ namespace EvveVan.Tests
             return Directory.CreateDirectory(Path.Combine(_Root, name)).FullName;
         }
 
-        private static T _Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
-        private static void _Click(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-        }
-
-        /// <summary>
-        /// Runs the form's messages until its workers are done, the ones their completion starts
-        /// included.
-        /// </summary>
-        private static void _Pump(object form, params string[] workers)
-        {
-            while (workers.Any(worker => _Field<BackgroundWorker>(form, worker).IsBusy))
-                Application.DoEvents();
-        }
-
         /// <summary>
         /// A test file on a drive and in the test folder (as the tray copies it), and empty test
-        /// and report folders set in the settings. Forms post their workers' completion to this
-        /// thread.
+        /// and report folders set in the settings.
         /// </summary>
         private string _Setup()
         {
@@ -63,7 +40,6 @@ namespace EvveVan.Tests
             EvveVanSettings.SplashScreenShown = true;
             File.WriteAllText(Path.Combine(drive, "TwoVersions.itd"), SampleText());
             File.WriteAllText(Path.Combine(_Root, "tests", "TwoVersions.itd"), SampleText());
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             return drive;
         }
 
@@ -140,13 +116,13 @@ namespace EvveVan.Tests
         public void ShowMeResults_WritesTheReportSetAndArchivesTheTestFile()
         {
             string drive = _Setup();
-            ProgramFolder.Run(() =>
+            AsTheProgram.Run(() =>
             {
                 DashBoard dashBoard = new DashBoard();
-                _Pump(dashBoard, "bgWorkerLoad");
-                _Click(dashBoard, "btnShowMeResults_Click");
-                _Pump(dashBoard, "bgShowMeResults");
-                Assert.Equal("Reports created.", _Field<Label>(dashBoard, "lblReportStatus").Text);
+                AsTheProgram.Pump(dashBoard, "bgWorkerLoad");
+                AsTheProgram.Call(dashBoard, "btnShowMeResults_Click", null, EventArgs.Empty);
+                AsTheProgram.Pump(dashBoard, "bgShowMeResults");
+                Assert.Equal("Reports created.", AsTheProgram.Field<Label>(dashBoard, "lblReportStatus").Text);
             });
 
             // The template copy is gone; the report set stands in a folder named after the test.
@@ -177,26 +153,26 @@ namespace EvveVan.Tests
             string[] faulty = ProfileTests.FilledProfiles(changeClass: workbook => workbook.Worksheet("Grades").Name = "Scale");
             string[] good = ProfileTests.FilledProfiles();
             PropertyInfo fileName = typeof(FileUploadCell).GetProperty("FileName");
-            ProgramFolder.Run(() =>
+            AsTheProgram.Run(() =>
             {
                 Main main = new Main();
                 main.Show();
-                _Pump(main, "bgworkerLoad", "bgTablePanel");
-                TableLayoutPanel grid = _Field<TableLayoutPanel>(main, "pnlMainValue");
-                Assert.True(_Field<Button>(main, "btnViewReports").Top > _Field<TableLayoutPanel>(main, "pnlAssessmentDetail").Bottom);
+                AsTheProgram.Pump(main, "bgworkerLoad", "bgTablePanel");
+                TableLayoutPanel grid = AsTheProgram.Field<TableLayoutPanel>(main, "pnlMainValue");
+                Assert.True(AsTheProgram.Field<Button>(main, "btnViewReports").Top > AsTheProgram.Field<TableLayoutPanel>(main, "pnlAssessmentDetail").Bottom);
 
                 fileName.SetValue(grid.GetControlFromPosition(6, 0), faulty[0]);
                 fileName.SetValue(grid.GetControlFromPosition(7, 0), faulty[1]);
-                _Click(main, "btnViewReports_Click");
-                _Pump(main, "bgWorkerValidateProfile", "bgWorker");
-                Assert.EndsWith(" in Checkbox No: 1", _Field<Label>(main, "lblErrorMessage").Text);
+                AsTheProgram.Call(main, "btnViewReports_Click", null, EventArgs.Empty);
+                AsTheProgram.Pump(main, "bgWorkerValidateProfile", "bgWorker");
+                Assert.EndsWith(" in Checkbox No: 1", AsTheProgram.Field<Label>(main, "lblErrorMessage").Text);
                 Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(_Root, "reports")));
 
                 fileName.SetValue(grid.GetControlFromPosition(6, 0), good[0]);
                 fileName.SetValue(grid.GetControlFromPosition(7, 0), good[1]);
-                _Click(main, "btnViewReports_Click");
-                _Pump(main, "bgWorkerValidateProfile", "bgWorker");
-                Assert.Equal("Reports created.", _Field<Label>(main, "lblReportStatus").Text);
+                AsTheProgram.Call(main, "btnViewReports_Click", null, EventArgs.Empty);
+                AsTheProgram.Pump(main, "bgWorkerValidateProfile", "bgWorker");
+                Assert.Equal("Reports created.", AsTheProgram.Field<Label>(main, "lblReportStatus").Text);
                 main.Close();
             });
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -16,18 +15,6 @@ namespace EvveVan.Tests
     [Collection("Settings")]
     public class ScreenTests
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-
-        private static object _Get(object obj, string name)
-        {
-            return obj.GetType().GetField(name, Any).GetValue(obj);
-        }
-
-        private static object _Call(object obj, string name, params object[] args)
-        {
-            return obj.GetType().GetMethod(name, Any).Invoke(obj, args);
-        }
-
         private static string _NewFolder()
         {
             return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "EvveVanScreenTests", Path.GetRandomFileName())).FullName;
@@ -40,19 +27,13 @@ namespace EvveVan.Tests
         private static Main _NewMain()
         {
             EvveVanSettings.TestFilePath = _NewFolder();
-            SynchronizationContext previous = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            try
+            Main main = null;
+            AsTheProgram.Run(() =>
             {
-                Main main = new Main();
-                BackgroundWorker load = (BackgroundWorker)_Get(main, "bgworkerLoad");
-                while (load.IsBusy) Application.DoEvents();
-                return main;
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(previous);
-            }
+                main = new Main();
+                AsTheProgram.Pump(main, "bgworkerLoad");
+            });
+            return main;
         }
 
         [Fact]
@@ -60,22 +41,22 @@ namespace EvveVan.Tests
         {
             Main main = _NewMain();
             string sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "TwoVersions.itd");
-            main.GetType().GetField("_ScoreDataRecords", Any).SetValue(main, new List<ScoreDataRecord> { ScoreDataRecordParser.ExtractScoreData(File.ReadAllText(sample)) });
-            _Call(main, "_DisplayAssessmentDetails");
-            TableLayoutPanel grid = (TableLayoutPanel)_Get(main, "pnlMainValue");
+            typeof(Main).GetField("_ScoreDataRecords", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new List<ScoreDataRecord> { ScoreDataRecordParser.ExtractScoreData(File.ReadAllText(sample)) });
+            AsTheProgram.Call(main, "_DisplayAssessmentDetails");
+            TableLayoutPanel grid = AsTheProgram.Field<TableLayoutPanel>(main, "pnlMainValue");
             PropertyInfo fileName = typeof(FileUploadCell).GetProperty("FileName");
-            Label message = (Label)_Get(main, "lblErrorMessage");
+            Label message = AsTheProgram.Field<Label>(main, "lblErrorMessage");
 
             fileName.SetValue(grid.GetControlFromPosition(6, 0), sample);
-            Assert.True((bool)_Call(main, "_ValidateUserInput"));
+            Assert.True((bool)AsTheProgram.Call(main, "_ValidateUserInput"));
 
             string deleted = Path.Combine(_NewFolder(), "ClassProfile.xlsx");
             fileName.SetValue(grid.GetControlFromPosition(7, 0), deleted);
-            Assert.False((bool)_Call(main, "_ValidateUserInput"));
+            Assert.False((bool)AsTheProgram.Call(main, "_ValidateUserInput"));
             Assert.StartsWith(deleted + " does not exist. You may have chosen a profile", message.Text);
 
             ((CheckBox)grid.GetControlFromPosition(0, 0)).Checked = false;
-            Assert.False((bool)_Call(main, "_ValidateUserInput"));
+            Assert.False((bool)AsTheProgram.Call(main, "_ValidateUserInput"));
             Assert.Equal("Please select at least one test to create a set of reports.", message.Text);
         }
 
@@ -86,9 +67,9 @@ namespace EvveVan.Tests
             main.Show();
             try
             {
-                _Call(main, "bgWorker_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs(null, null, false));
-                Assert.True(((Control)_Get(main, "lnkOpenReportLocation")).Visible);
-                Assert.True(((Control)_Get(main, "lblFolderLocationText")).Visible);
+                AsTheProgram.Call(main, "bgWorker_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs(null, null, false));
+                Assert.True(AsTheProgram.Field<Control>(main, "lnkOpenReportLocation").Visible);
+                Assert.True(AsTheProgram.Field<Control>(main, "lblFolderLocationText").Visible);
             }
             finally
             {
@@ -107,8 +88,8 @@ namespace EvveVan.Tests
             EvveVanSettings.TestFilePath = tests;
             EvveVanSettings.ExcelReportPath = reports;
             // A new start has nothing cached and reads the registry.
-            typeof(EvveVanSettings).GetField("_TestFilePath", Any).SetValue(null, null);
-            typeof(EvveVanSettings).GetField("_ExcelReportPath", Any).SetValue(null, null);
+            typeof(EvveVanSettings).GetField("_TestFilePath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            typeof(EvveVanSettings).GetField("_ExcelReportPath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             Assert.Equal(tests + @"\", EvveVanSettings.TestFilePath);
             Assert.Equal(reports + @"\", EvveVanSettings.ExcelReportPath);
         }
