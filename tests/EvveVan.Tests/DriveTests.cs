@@ -39,7 +39,7 @@ namespace EvveVan.Tests
         private static string _PutSample(string folder)
         {
             string path = Path.Combine(Directory.CreateDirectory(folder).FullName, "TwoVersions.itd");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "TwoVersions.itd"), path);
+            File.Copy(ReportTests.SamplePath, path);
             return path;
         }
 
@@ -104,7 +104,7 @@ namespace EvveVan.Tests
 
             Assert.False(File.Exists(onDrive));
             Assert.False(File.Exists(local));
-            Assert.Equal(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "TwoVersions.itd")),
+            Assert.Equal(File.ReadAllText(ReportTests.SamplePath),
                 File.ReadAllText(archived));
         }
 

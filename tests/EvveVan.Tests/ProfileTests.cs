@@ -14,7 +14,7 @@ namespace EvveVan.Tests
     {
         static ScoreDataRecord _Record()
         {
-            return ScoreDataRecordParser.ExtractScoreData(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "TwoVersions.itd")));
+            return ScoreDataRecordParser.ExtractScoreData(ReportTests.SampleText());
         }
 
         /// <summary>

@@ -43,9 +43,14 @@ namespace EvveVan.Tests
             return drive;
         }
 
+        /// <summary>
+        /// The sample test file, as the stand-in scanner writes it.
+        /// </summary>
+        internal static readonly string SamplePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "TwoVersions.itd");
+
         internal static string SampleText()
         {
-            return File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "TwoVersions.itd"));
+            return File.ReadAllText(SamplePath);
         }
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace EvveVan.Tests
         public void GridValidationNeedsACheckedRowAndExistingProfiles()
         {
             Main main = _NewMain();
-            string sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "TwoVersions.itd");
+            string sample = ReportTests.SamplePath;
             typeof(Main).GetField("_ScoreDataRecords", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new List<ScoreDataRecord> { ScoreDataRecordParser.ExtractScoreData(File.ReadAllText(sample)) });
             AsTheProgram.Call(main, "_DisplayAssessmentDetails");
             TableLayoutPanel grid = AsTheProgram.Field<TableLayoutPanel>(main, "pnlMainValue");
