@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -125,6 +126,10 @@ namespace EvveVan.Tests
             {
                 DashBoard dashBoard = new DashBoard();
                 AsTheProgram.Pump(dashBoard, "bgWorkerLoad");
+                PictureBox showMeResults = AsTheProgram.Field<PictureBox>(dashBoard, "btnShowMeResults");
+                // The picture is its only content: it must stand out from the panel.
+                Color picture = ((Bitmap)showMeResults.Image).GetPixel(0, 0);
+                Assert.True(picture.A == 255 && picture.ToArgb() != showMeResults.Parent.BackColor.ToArgb());
                 AsTheProgram.Call(dashBoard, "btnShowMeResults_Click", null, EventArgs.Empty);
                 AsTheProgram.Pump(dashBoard, "bgShowMeResults");
                 Assert.Equal("Reports created.", AsTheProgram.Field<Label>(dashBoard, "lblReportStatus").Text);

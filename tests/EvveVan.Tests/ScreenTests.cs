@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -58,6 +59,16 @@ namespace EvveVan.Tests
             ((CheckBox)grid.GetControlFromPosition(0, 0)).Checked = false;
             Assert.False((bool)AsTheProgram.Call(main, "_ValidateUserInput"));
             Assert.Equal("Please select at least one test to create a set of reports.", message.Text);
+        }
+
+        [Fact]
+        public void IntroTextReadsOnIntoTheLabelsDrawnOverItsSecondLine()
+        {
+            Main main = _NewMain();
+            RichTextBox intro = AsTheProgram.Field<RichTextBox>(main, "rtbFormContent");
+            string labels = string.Join(" ", new[] { "lblTableContent1", "lblTableContent2", "lblTableContent3" }.Select(name => AsTheProgram.Field<Label>(main, name).Text));
+            Assert.Equal(2, intro.Lines.Length);
+            Assert.Equal(labels, intro.Lines[1]);
         }
 
         [Fact]
