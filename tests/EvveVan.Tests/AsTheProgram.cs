@@ -7,6 +7,10 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 
+// The tests run one at a time. Under Mono, CreateObject finds the stand-in for Excel by loading
+// every assembly in the folder, and a profile test doing so beside a report test has failed to find it.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace EvveVan.Tests
 {
     /// <summary>
