@@ -7,8 +7,9 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 
-// The tests run one at a time. Under Mono, CreateObject finds the stand-in for Excel by loading
-// every assembly in the folder, and a profile test doing so beside a report test has failed to find it.
+// The tests run one at a time: most share the program's settings in the registry, and under Mono
+// CreateObject finds the stand-in for Excel by loading every assembly in the folder, which a
+// profile test doing beside a report test has failed to do.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace EvveVan.Tests

@@ -12,7 +12,6 @@ namespace EvveVan.Tests
     /// Test files from removable drives. Drives are folders under a temp media root that the
     /// System.Management stand-in lists; the test folder is a temp folder.
     /// </summary>
-    [Collection("Settings")]
     public class DriveTests : IDisposable
     {
         private readonly string _Root = Path.Combine(Path.GetTempPath(), "evvevan-drive-" + Guid.NewGuid().ToString("N"));

@@ -12,7 +12,6 @@ namespace EvveVan.Tests
     /// <summary>
     /// Report sets written through the stand-in for Excel and read back with ClosedXML.
     /// </summary>
-    [Collection("Settings")]
     public class ReportTests : IDisposable
     {
         private readonly string _Root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "evvevan-report-" + Guid.NewGuid().ToString("N"))).FullName;

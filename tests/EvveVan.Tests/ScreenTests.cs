@@ -13,7 +13,6 @@ namespace EvveVan.Tests
     /// Main's grid validation and reports-folder link, and the rules of the settings dialog's
     /// folders (EvveVanSettings).
     /// </summary>
-    [Collection("Settings")]
     public class ScreenTests
     {
         private static string _NewFolder()
