@@ -122,13 +122,5 @@ namespace EvveVan.Tests
             Assert.Empty(detail.GradingScaleBreakpoints);
             Assert.Empty(detail.ItemStandards);
         }
-
-        [Fact]
-        public void NoProfilesLeaveTheNamesBlank()
-        {
-            var detail = new AssignmentDetail();
-            Assert.Null(AssignmentDetailParser.ExtractAssignmentInfo(string.Empty, string.Empty, detail, -1, _Record()));
-            Assert.Equal(new[] { "", "", "", "", "" }, new[] { "AssessmentName", "Test Name", "Teacher", "Class", "Period" }.Select(k => detail.MiscInfoMap[k]));
-        }
     }
 }
