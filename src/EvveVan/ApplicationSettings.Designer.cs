@@ -138,7 +138,7 @@ namespace EvveVan
             // 
             // btnDefaultTestOK
             // 
-            this.btnDefaultTestOK.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnDefaultTestOK.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnDefaultTestOK.Font = new System.Drawing.Font("Calibri", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnDefaultTestOK.Location = new System.Drawing.Point(200, 6);
             this.btnDefaultTestOK.Name = "btnDefaultTestOK";

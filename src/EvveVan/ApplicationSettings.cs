@@ -39,6 +39,8 @@ namespace EvveVan
                 EvveVanSettings.TestFilePath = txtTestFilesPath.Text;            
             if (!EvveVanSettings.ExcelReportPath.Equals(txtExcelReportsPath.Text,StringComparison.OrdinalIgnoreCase))
                 EvveVanSettings.ExcelReportPath = txtExcelReportsPath.Text;            
+            // The button itself sets no result, so a failed validation leaves the dialog open.
+            this.DialogResult = System.Windows.Forms.DialogResult.OK;
             Close();
             // Closing a form that is not shown modally already disposes it, so this Dispose call
             // runs on a form that may already be disposed.

@@ -729,11 +729,14 @@ namespace EvveVan
         private void bgWorkerLoad_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // On a load error _ScoreDataRecords may still be null, so it must be tested before
-            // Count is read; in that case the loading animation and "Loading" text stay visible.
+            // Count is read; the error is logged and shown in place of the loading animation.
             if (e.Error != null)
             {
                 picReportStatus.Visible = false;
                 lblReportStatus.Text = string.Empty;
+                this.picLoading.Visible = false;
+                this.lblProcessing.Visible = false;
+                _HandleError(e.Error);
             }
             else if (_ScoreDataRecords.Count==0)
             {
@@ -758,8 +761,8 @@ namespace EvveVan
         /// <param name="e">The <see cref="System.Windows.Forms.LinkLabelLinkClickedEventArgs" /> instance containing the event data.</param>
         private void lbtnApplnSettings_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            ApplicationSettings settings = new ApplicationSettings {ShowInTaskbar = false};
-            settings.ShowDialog();
+            using (ApplicationSettings settings = new ApplicationSettings {ShowInTaskbar = false})
+                settings.ShowDialog();
         }
 
         /// <summary>
@@ -842,6 +845,9 @@ namespace EvveVan
             // in RunWorkerCompleted, after this method has returned.
             for (int i = 0; i < _ScoreDataRecords.Count; i++)
             {
+                // Records reported before a cancel or an error are not reported again.
+                if (_ScoreDataRecords[i].ReportProcessed)
+                    continue;
                 if (bgShowMeResults.CancellationPending)
                 {
                     e.Cancel = true;
@@ -888,6 +894,7 @@ namespace EvveVan
                 // cancelled or failed run leaves the remaining test files in place to be processed
                 // again.
                 EvveVanUtility.CleanUpTestFiles(_ScoreDataRecords[i].SourceFilePath);
+                _ScoreDataRecords[i].ReportProcessed = true;
             }
 
             // Skipped when the loop throws, because the exception leaves DoWork before this line;

@@ -72,13 +72,19 @@ namespace EvveVan
             List<string> retVal = new List<string>();
             // Only logical disks that WMI reports with drive type 2 are returned.
             SelectQuery sq = new SelectQuery("select * from win32_logicaldisk where drivetype=2");       //DriveType 2 is USB Removable Storage devices
-            ManagementObjectSearcher mos = new ManagementObjectSearcher(sq);
-            foreach (ManagementObject disk in mos.Get())
+            using (ManagementObjectSearcher mos = new ManagementObjectSearcher(sq))
+            using (ManagementObjectCollection disks = mos.Get())
             {
-                // A drive with neither a volume name nor a serial number is skipped, since it
-                // usually has no readable media.
-                if (disk["volumename"] != null || disk["volumeserialnumber"] != null)
-                    retVal.Add(disk["name"].ToString());
+                foreach (ManagementObject disk in disks)
+                {
+                    using (disk)
+                    {
+                        // A drive with neither a volume name nor a serial number is skipped, since it
+                        // usually has no readable media.
+                        if (disk["volumename"] != null || disk["volumeserialnumber"] != null)
+                            retVal.Add(disk["name"].ToString());
+                    }
+                }
             }
             return (retVal);
         }
@@ -124,9 +130,15 @@ namespace EvveVan
 
 
                 Process ovrcivprocess = Process.Start(startProps);
-                // Waits at most 10 seconds; after that the output file is read whether or not the
-                // converter has finished.
-                ovrcivprocess.WaitForExit(10000);
+                // Waits at most 10 seconds; a converter still running then is stopped and the test
+                // file is not read, since its output is not complete.
+                if (!ovrcivprocess.WaitForExit(10000))
+                {
+                    ovrcivprocess.Kill();
+                    ovrcivprocess.WaitForExit();
+                    File.Delete(tempFilePath);
+                    throw new TimeoutException(string.Format("The converter did not finish reading {0} within 10 seconds.", sourceFilePath));
+                }
                 ovrcivprocess.Close();
                 string parsedData = File.ReadAllText(tempFilePath);
                 // The temp file is deleted before parsing, so a parse failure leaves nothing
@@ -185,8 +197,8 @@ namespace EvveVan
             string archiveFilePath = Path.Combine(archiveFolderPath, fileName);
 
             // File.Move fails if the target exists, so an older archived copy is removed first and
-            // the newest one wins.
-            if (File.Exists(archiveFilePath))
+            // the newest one wins; with no local copy to move, the archived one stays.
+            if (File.Exists(archiveFilePath) && File.Exists(validationFileName))
                 File.Delete(archiveFilePath);
 
             if (File.Exists(validationFileName))

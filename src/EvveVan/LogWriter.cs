@@ -14,10 +14,9 @@ namespace EvveVan
         public static void LogException(Exception ex)
         {
             string errorMessage = string.Format(_ExceptionLogFormat, ex.GetType().Name, ex.Message, ex.StackTrace);
-            // Each call writes its own file named by a 12-hour timestamp with milliseconds, so two
-            // calls in the same millisecond, or 12 hours apart to the millisecond, overwrite each
-            // other.
-            File.WriteAllText(string.Format("{0}\\ScantronLog{1}.txt", Properties.Settings.Default.LogFilePath, DateTime.Now.ToString("yyMMddhhmmssfff")), errorMessage);
+            // Each call writes to a file named by a 24-hour timestamp with milliseconds; two calls
+            // in the same millisecond append to the same file.
+            File.AppendAllText(string.Format("{0}\\ScantronLog{1}.txt", Properties.Settings.Default.LogFilePath, DateTime.Now.ToString("yyMMddHHmmssfff")), errorMessage);
         }
     }
 }

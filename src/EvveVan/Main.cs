@@ -460,9 +460,11 @@ namespace EvveVan
         /// </summary>
         private void lbtnApplnSettings_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            ApplicationSettings settingsForm = new ApplicationSettings();
-            settingsForm.ShowInTaskbar = false;
-            settingsForm.ShowDialog();
+            using (ApplicationSettings settingsForm = new ApplicationSettings())
+            {
+                settingsForm.ShowInTaskbar = false;
+                settingsForm.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -528,9 +530,9 @@ namespace EvveVan
                 if (!string.IsNullOrWhiteSpace(extractError))
                 {
                     // rowIdx + 1 gives the one-based row number the user sees. Setting a result
-                    // and returning ends the whole run at the first row with an extraction error.
+                    // and breaking ends the whole run at the first row with an extraction error.
                     e.Result = String.Format("{0} in Checkbox No: {1}", extractError, (rowIdx + 1));
-                    return;
+                    break;
                 }
                 // Generate file named as AssessmentName + SessionDate
                 string saveFilePath = EvveVanUtility.GetUniqueFileName(EvveVanSettings.ExcelReportPath, assignDetail.MiscInfoMap["AssessmentName"], _ScoreDataRecords[rowIdx].SDH_DataHeader.SDT_SessionDate);
@@ -555,8 +557,7 @@ namespace EvveVan
                 // partway is retried on the next run.
                 _ScoreDataRecords[rowIdx].ReportProcessed = true;
             }
-            // Cleanup also runs when the loop stops through a cancel break, but not after the
-            // early return on an extraction error.
+            // Cleanup also runs when the loop stops through a cancel or an extraction error.
             EvveVanUtility.CleanUpTemporaryFiles(excelFilesToClean);
         }
         /// <summary>
@@ -604,6 +605,8 @@ namespace EvveVan
                 lblReportStatus.Text = "Reports created.";
                 lnkOpenReportLocation.Visible = true;
                 lblFolderLocationText.Visible = true;
+                // Every row is done, so the next run reports on the checked rows again.
+                _ScoreDataRecords.ForEach(record => record.ReportProcessed = false);
             }
         }
 
@@ -681,6 +684,7 @@ namespace EvveVan
         /// </summary>
         private void bgWorkerValidateProfile_DoWork(object sender, DoWorkEventArgs e)
         {
+            _DuplicateStudIdList.Clear();
             for (int rowIdx = 0; rowIdx < pnlMainValue.RowCount; rowIdx++)
             {
                 CheckBox chbForRow = (CheckBox)pnlMainValue.GetControlFromPosition(0, rowIdx);
@@ -692,8 +696,7 @@ namespace EvveVan
                 FileUploadCell fupForStudent = (FileUploadCell)pnlMainValue.GetControlFromPosition(7, rowIdx);
 
                 // studentIdList is reset for each row, so duplicates are found within one test's
-                // students. Each duplicate ID is added to _DuplicateStudIdList only once, and that
-                // list is kept across runs.
+                // students. Each duplicate ID is added to _DuplicateStudIdList only once.
                 List<string> studentIdList = new List<string>();
                 foreach (ScoreStudentData student in _ScoreDataRecords[rowIdx].SSD_StudentData)
                 {
@@ -706,6 +709,8 @@ namespace EvveVan
                     studentIdList.Add(student.SSH_StudentDataHeader.SIN_Id);
                 }
             }
+            if (_DuplicateStudIdList.Count > 0)
+                e.Result = String.Format("Student ID ({0}) appears more than once in the test results file. Please provide a unique ID for each student, then process the test results file again.", String.Join(", ", _DuplicateStudIdList));
         }
 
         /// <summary>

@@ -18,10 +18,12 @@ namespace EvveVan
 
         private void lbtnApplnSettings_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            ApplicationSettings objAppl = new ApplicationSettings();
-            // The dialog is modal, so this form stays blocked until the settings window closes.
-            objAppl.ShowInTaskbar = false;
-            objAppl.ShowDialog();
+            using (ApplicationSettings objAppl = new ApplicationSettings())
+            {
+                // The dialog is modal, so this form stays blocked until the settings window closes.
+                objAppl.ShowInTaskbar = false;
+                objAppl.ShowDialog();
+            }
         }
 
         private void lbtnHelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -66,19 +68,22 @@ namespace EvveVan
             // The test profile is asked for first, then the class profile. Either dialog may be
             // cancelled on its own.
             sfdTestProfile.FileName = Settings.Default.TestProfileMapFileName;
-            if (sfdTestProfile.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            bool testProfileSaved = sfdTestProfile.ShowDialog() == System.Windows.Forms.DialogResult.OK;
+            if (testProfileSaved)
                 EvveVanUtility.SaveEmbeddedResource(Assembly.GetExecutingAssembly(), Settings.Default.TestProfileMapFileName, EvveVanUtility.AppendExcelExtension(sfdTestProfile.FileName));
 
             sfdClassProfile.FileName = Settings.Default.ClassProfileMapFilename;
-            if (sfdClassProfile.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            bool classProfileSaved = sfdClassProfile.ShowDialog() == System.Windows.Forms.DialogResult.OK;
+            if (classProfileSaved)
                 EvveVanUtility.SaveEmbeddedResource(Assembly.GetExecutingAssembly(), Settings.Default.ClassProfileMapFilename, EvveVanUtility.AppendExcelExtension(sfdClassProfile.FileName));
 
-            // Files are opened only after both dialogs have closed, and only if they exist on
-            // disk. A cancelled dialog therefore does not stop the other profile from opening.
-            if (System.IO.File.Exists(EvveVanUtility.AppendExcelExtension(sfdTestProfile.FileName)))
+            // Files are opened only after both dialogs have closed, and only if they were saved
+            // and exist on disk. A cancelled dialog therefore does not stop the other profile from
+            // opening.
+            if (testProfileSaved && System.IO.File.Exists(EvveVanUtility.AppendExcelExtension(sfdTestProfile.FileName)))
                 EvveVanUtility.OpenReportFile(EvveVanUtility.AppendExcelExtension(sfdTestProfile.FileName));
 
-            if (System.IO.File.Exists(EvveVanUtility.AppendExcelExtension(sfdClassProfile.FileName)))
+            if (classProfileSaved && System.IO.File.Exists(EvveVanUtility.AppendExcelExtension(sfdClassProfile.FileName)))
                 EvveVanUtility.OpenReportFile(EvveVanUtility.AppendExcelExtension(sfdClassProfile.FileName));
 
         }

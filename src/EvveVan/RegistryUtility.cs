@@ -17,7 +17,7 @@ namespace EvveVan
         public static RegistryKey RenvivikRegistryKey
         {
             // CreateSubKey opens the subkey under the current user, creating it if absent, so
-            // reads and writes work on first run.
+            // reads and writes work on first run. Each caller disposes the key it gets.
             get { return _BaseRegistryKey.CreateSubKey(_SubKeyName); }
         }
 
@@ -31,7 +31,9 @@ namespace EvveVan
             // Names are upper-cased here and in both writers so all three use the same value name.
             keyName = keyName.ToUpper();
 
-            object obj = RenvivikRegistryKey.GetValue(keyName);
+            object obj;
+            using (RegistryKey key = RenvivikRegistryKey)
+                obj = key.GetValue(keyName);
             if (obj == null)
                 return null;
             else
@@ -49,7 +51,8 @@ namespace EvveVan
             // An empty stored value counts as missing: the default is written back and returned.
             if (String.IsNullOrEmpty(result))
             {
-                RenvivikRegistryKey.SetValue(keyName.ToUpper(), defaultValue);
+                using (RegistryKey key = RenvivikRegistryKey)
+                    key.SetValue(keyName.ToUpper(), defaultValue);
                 return defaultValue;
             }
             else
@@ -63,7 +66,8 @@ namespace EvveVan
         /// <param name="value"></param>
         public static void Write(string keyName, string value)
         {
-            RenvivikRegistryKey.SetValue(keyName.ToUpper(), value);
+            using (RegistryKey key = RenvivikRegistryKey)
+                key.SetValue(keyName.ToUpper(), value);
         }
     }
 }

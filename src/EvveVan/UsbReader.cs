@@ -184,14 +184,15 @@ namespace EvveVan
             if (createNewInstance)
                 _CloseMainForm();
 
-            //We are closing all the other forms (except DetectorForm and UsbReader)
+            //We are closing all the other forms (except DetectorForm, UsbReader and the dashboard kept for reuse)
             ArrayList aForms = new ArrayList(Application.OpenForms);
             for (int i = 0; i < aForms.Count; i++)
             {
                 // Forms are matched by their Name property, ignoring case. Renaming either form
                 // would make this loop close it.
                 if (((Form)aForms[i]).Name.ToString().Equals("DetectorForm", StringComparison.OrdinalIgnoreCase)
-                    || ((Form)aForms[i]).Name.ToString().Equals("UsbReader", StringComparison.OrdinalIgnoreCase))
+                    || ((Form)aForms[i]).Name.ToString().Equals("UsbReader", StringComparison.OrdinalIgnoreCase)
+                    || aForms[i] == _DashBoardFormInstance)
                     continue;
                 ((Form)aForms[i]).Close();
             }

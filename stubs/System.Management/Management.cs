@@ -2,7 +2,9 @@
 // program's one query, the removable logical disks, with the folders under a media root: the
 // folder named by the environment variable EVVEVAN_MEDIA_ROOT, else the folder where Linux mounts
 // removable media (/media/<user>). Each folder is a drive named by its full path.
+using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 
 namespace System.Management
@@ -17,7 +19,7 @@ namespace System.Management
         public string QueryString { get; private set; }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : Component
     {
         public ManagementObjectSearcher(SelectQuery query)
         {
@@ -29,7 +31,7 @@ namespace System.Management
         /// <summary>
         /// One object a folder under the media root; none when the root does not exist.
         /// </summary>
-        public List<ManagementObject> Get()
+        public ManagementObjectCollection Get()
         {
             string mediaRoot = Environment.GetEnvironmentVariable("EVVEVAN_MEDIA_ROOT");
             if (string.IsNullOrEmpty(mediaRoot))
@@ -41,11 +43,33 @@ namespace System.Management
                 foreach (string folder in Directory.GetDirectories(mediaRoot))
                     disks.Add(new ManagementObject(folder));
             }
-            return disks;
+            return new ManagementObjectCollection(disks);
         }
     }
 
-    public class ManagementObject
+    /// <summary>
+    /// The objects a query found; it holds nothing that needs releasing.
+    /// </summary>
+    public class ManagementObjectCollection : IEnumerable, IDisposable
+    {
+        private readonly List<ManagementObject> _Objects;
+
+        public ManagementObjectCollection(List<ManagementObject> objects)
+        {
+            _Objects = objects;
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return _Objects.GetEnumerator();
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public class ManagementObject : Component
     {
         private readonly string _Path;
 

@@ -60,6 +60,20 @@ namespace EvveVan.Tests
                 Assert.True((bool)check.Invoke(reader, null));
                 Assert.True(File.Exists(Path.Combine(_TestFolder, "TwoVersions.itd")));
                 Assert.False((bool)check.Invoke(reader, null));
+
+                // A second double click on the tray icon keeps the dashboard it opened.
+                EvveVanSettings.SplashScreenShown = true;
+                MethodInfo doubleClick = typeof(UsbReader).GetMethod("usbNotify_DoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                AsTheProgram.Run(() =>
+                {
+                    doubleClick.Invoke(reader, new object[] { null, EventArgs.Empty });
+                    DashBoard dashBoard = AsTheProgram.Field<DashBoard>(reader, "_DashBoardFormInstance");
+                    AsTheProgram.Pump(dashBoard, "bgWorkerLoad");
+                    doubleClick.Invoke(reader, new object[] { null, EventArgs.Empty });
+                    Assert.Same(dashBoard, AsTheProgram.Field<DashBoard>(reader, "_DashBoardFormInstance"));
+                    Assert.False(dashBoard.IsDisposed);
+                    dashBoard.Close();
+                });
             }
         }
 

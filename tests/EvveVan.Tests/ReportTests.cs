@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -156,12 +157,43 @@ namespace EvveVan.Tests
         }
 
         [Fact]
+        public void ShowMeResults_AfterACancel_ReportsOnlyTheTestsLeft()
+        {
+            _Setup();
+            File.WriteAllText(Path.Combine(_Root, "tests", "Second.itd"), SampleText().Replace("SDT=\"12012026\"", "SDT=\"12022026\""));
+            string archive = Path.Combine(_Root, "tests", Properties.Settings.Default.ArchiveFolderName);
+            AsTheProgram.Run(() =>
+            {
+                DashBoard dashBoard = new DashBoard();
+                AsTheProgram.Pump(dashBoard, "bgWorkerLoad");
+                string first = Path.GetFileName(AsTheProgram.Field<System.Collections.Generic.List<ScoreDataRecord>>(dashBoard, "_ScoreDataRecords")[0].SourceFilePath);
+                Label status = AsTheProgram.Field<Label>(dashBoard, "lblReportStatus");
+                AsTheProgram.Call(dashBoard, "btnShowMeResults_Click", null, EventArgs.Empty);
+                // Cancel as soon as the first test is reported and archived.
+                while (AsTheProgram.Field<BackgroundWorker>(dashBoard, "bgShowMeResults").IsBusy && !File.Exists(Path.Combine(archive, first)))
+                    Application.DoEvents();
+                AsTheProgram.Call(dashBoard, "btnCancel_Click", null, EventArgs.Empty);
+                AsTheProgram.Pump(dashBoard, "bgShowMeResults");
+                Assert.Equal("Reports generation cancelled.", status.Text);
+
+                AsTheProgram.Call(dashBoard, "btnShowMeResults_Click", null, EventArgs.Empty);
+                AsTheProgram.Pump(dashBoard, "bgShowMeResults");
+                Assert.Equal("Reports created.", status.Text);
+            });
+
+            Assert.Equal(new[] { "Test_12012026", "Test_12022026" }, Directory.GetDirectories(Path.Combine(_Root, "reports")).Select(Path.GetFileName).OrderBy(f => f));
+            Assert.Equal(new[] { "Second.itd", "TwoVersions.itd" }, Directory.GetFiles(archive).Select(Path.GetFileName).OrderBy(f => f));
+        }
+
+        [Fact]
         public void CreateReports_NamesAFaultyProfilesRow_AndWritesTheProfilesIntoTheReports()
         {
             _Setup();
+            File.WriteAllText(Path.Combine(_Root, "tests", "Second.itd"), SampleText());
             string[] faulty = ProfileTests.FilledProfiles(changeClass: workbook => workbook.Worksheet("Grades").Name = "Scale");
             string[] good = ProfileTests.FilledProfiles();
             PropertyInfo fileName = typeof(FileUploadCell).GetProperty("FileName");
+            string reports = Path.Combine(_Root, "reports");
             AsTheProgram.Run(() =>
             {
                 Main main = new Main();
@@ -169,21 +201,40 @@ namespace EvveVan.Tests
                 AsTheProgram.Pump(main, "bgworkerLoad", "bgTablePanel");
                 TableLayoutPanel grid = AsTheProgram.Field<TableLayoutPanel>(main, "pnlMainValue");
                 Assert.True(AsTheProgram.Field<Button>(main, "btnViewReports").Top > AsTheProgram.Field<TableLayoutPanel>(main, "pnlAssessmentDetail").Bottom);
+                Action<int, string[]> choose = (row, profiles) =>
+                {
+                    fileName.SetValue(grid.GetControlFromPosition(6, row), profiles[0]);
+                    fileName.SetValue(grid.GetControlFromPosition(7, row), profiles[1]);
+                };
+                Action createReports = () =>
+                {
+                    AsTheProgram.Call(main, "btnViewReports_Click", null, EventArgs.Empty);
+                    AsTheProgram.Pump(main, "bgWorkerValidateProfile", "bgWorker");
+                };
 
-                fileName.SetValue(grid.GetControlFromPosition(6, 0), faulty[0]);
-                fileName.SetValue(grid.GetControlFromPosition(7, 0), faulty[1]);
-                AsTheProgram.Call(main, "btnViewReports_Click", null, EventArgs.Empty);
-                AsTheProgram.Pump(main, "bgWorkerValidateProfile", "bgWorker");
+                choose(0, faulty);
+                createReports();
                 Assert.EndsWith(" in Checkbox No: 1", AsTheProgram.Field<Label>(main, "lblErrorMessage").Text);
-                Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(_Root, "reports")));
+                Assert.Empty(Directory.GetFileSystemEntries(reports));
 
-                fileName.SetValue(grid.GetControlFromPosition(6, 0), good[0]);
-                fileName.SetValue(grid.GetControlFromPosition(7, 0), good[1]);
-                AsTheProgram.Call(main, "btnViewReports_Click", null, EventArgs.Empty);
-                AsTheProgram.Pump(main, "bgWorkerValidateProfile", "bgWorker");
+                // The second row fails after the first is reported: the first row's template copy is removed.
+                choose(0, good);
+                choose(1, faulty);
+                createReports();
+                Assert.EndsWith(" in Checkbox No: 2", AsTheProgram.Field<Label>(main, "lblErrorMessage").Text);
+                Assert.Equal(new[] { "Unit Quiz_12012026" }, Directory.GetFileSystemEntries(reports).Select(Path.GetFileName));
+
+                // The next run goes on with the second row alone; the one after a full run takes both again.
+                choose(1, good);
+                createReports();
                 Assert.Equal("Reports created.", AsTheProgram.Field<Label>(main, "lblReportStatus").Text);
+                Assert.Equal(2, Directory.GetFileSystemEntries(reports).Length);
+                createReports();
+                Assert.Equal("Reports created.", AsTheProgram.Field<Label>(main, "lblReportStatus").Text);
+                Assert.Equal(4, Directory.GetDirectories(reports).Length);
                 main.Close();
             });
+            Assert.Equal(new[] { "Second.itd", "TwoVersions.itd" }, Directory.GetFiles(Path.Combine(_Root, "tests", Properties.Settings.Default.ArchiveFolderName)).Select(Path.GetFileName).OrderBy(f => f));
 
             using (XLWorkbook report = Report(Path.Combine(_Root, "reports", "Unit Quiz_12012026"), "Unit Quiz_12012026_AB.xls"))
             {

@@ -58,6 +58,39 @@ namespace EvveVan.Tests
             ((CheckBox)grid.GetControlFromPosition(0, 0)).Checked = false;
             Assert.False((bool)AsTheProgram.Call(main, "_ValidateUserInput"));
             Assert.Equal("Please select at least one test to create a set of reports.", message.Text);
+
+            // A test in which two students share an ID gets no reports.
+            ((CheckBox)grid.GetControlFromPosition(0, 0)).Checked = true;
+            fileName.SetValue(grid.GetControlFromPosition(7, 0), string.Empty);
+            typeof(Main).GetField("_ScoreDataRecords", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new List<ScoreDataRecord> { ScoreDataRecordParser.ExtractScoreData(File.ReadAllText(sample).Replace("SIN=\"1002\"", "SIN=\"1001\"")) });
+            AsTheProgram.Run(() =>
+            {
+                AsTheProgram.Call(main, "btnViewReports_Click", null, EventArgs.Empty);
+                AsTheProgram.Pump(main, "bgWorkerValidateProfile");
+            });
+            Assert.StartsWith("Student ID (1001) appears more than once in the test results file.", message.Text);
+            Assert.False(AsTheProgram.Field<BackgroundWorker>(main, "bgWorker").IsBusy);
+        }
+
+        [Fact]
+        public void DashBoardShowsATestFileItCannotRead()
+        {
+            string folder = _NewFolder();
+            File.WriteAllText(Path.Combine(folder, "Broken.itd"), "not a test");
+            EvveVanSettings.TestFilePath = folder;
+            EvveVanSettings.SplashScreenShown = true;
+            AsTheProgram.Run(() =>
+            {
+                using (DashBoard dashBoard = new DashBoard())
+                {
+                    dashBoard.Show();
+                    AsTheProgram.Pump(dashBoard, "bgWorkerLoad");
+                    Assert.False(AsTheProgram.Field<Control>(dashBoard, "picLoading").Visible);
+                    Label message = AsTheProgram.Field<Label>(dashBoard, "lblErrorMessage");
+                    Assert.True(message.Visible);
+                    Assert.StartsWith("An error occurred during the previous operation.", message.Text);
+                }
+            });
         }
 
         [Fact]
@@ -102,6 +135,19 @@ namespace EvveVan.Tests
             typeof(EvveVanSettings).GetField("_ExcelReportPath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             Assert.Equal(tests + @"\", EvveVanSettings.TestFilePath);
             Assert.Equal(reports + @"\", EvveVanSettings.ExcelReportPath);
+
+            // The dialog's OK saves valid folders and answers OK to the screen that opened it.
+            string chosen = _NewFolder();
+            using (ApplicationSettings dialog = new ApplicationSettings())
+            {
+                dialog.Shown += (sender, e) => dialog.BeginInvoke((Action)(() =>
+                {
+                    AsTheProgram.Field<TextBox>(dialog, "txtTestFilesPath").Text = chosen;
+                    AsTheProgram.Field<Button>(dialog, "btnDefaultTestOK").PerformClick();
+                }));
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+            }
+            Assert.Equal(chosen + @"\", EvveVanSettings.TestFilePath);
         }
     }
 }
