@@ -409,8 +409,8 @@ namespace EvveVan
 
                 // The check runs after the key is added, so on a comma error an empty entry for
                 // that question is left in the map.
-                if (itemNumberInKey.Contains(","))
-                    return string.Format("Objective ID ({0}) shouldn't contain separators in WorkSheet {1}. ", itemNumberInKey, curSheet.Name);
+                if (standardId.Contains(","))
+                    return string.Format("Objective ID ({0}) shouldn't contain separators in WorkSheet {1}. ", standardId, curSheet.Name);
 
                 // Objectives are matched by ID, ignoring case, so the Objectives sheet must be
                 // read first to get descriptions. An unknown ID gets an empty description and is
@@ -441,8 +441,8 @@ namespace EvveVan
                 if (!assignmentInfo.ItemStandards.ContainsKey(itemNumberInKey))
                     assignmentInfo.ItemStandards.Add(itemNumberInKey, new List<Standard>());
 
-                if (itemNumberInKey.Contains(","))
-                    return string.Format("Objective ID ({0}) shouldn't contain separators in WorkSheet {1}. ", itemNumberInKey, curSheet.Name);
+                if (standardId.Contains(","))
+                    return string.Format("Objective ID ({0}) shouldn't contain separators in WorkSheet {1}. ", standardId, curSheet.Name);
 
                 var standard = assignmentInfo.Standards.Find(s => s.Id.Equals(standardId, StringComparison.OrdinalIgnoreCase));
                 if (standard == null)

@@ -181,7 +181,7 @@ namespace EvveVan
                         if (!meanScoreIncorrectPerQuestionWise.ContainsKey(x))
                         {
                             meanScoreIncorrectPerQuestionWise.Add(x, questionIncorrectScore);
-                            if (questionIncorrectScore != 0)
+                            if (itemEval != ItemEvaluationResult.Correct)
                                 questionwiseIncorrectCount.Add(x, 1);
                             else
                                 questionwiseIncorrectCount.Add(x, 0);
@@ -189,7 +189,7 @@ namespace EvveVan
                         else
                         {
                             meanScoreIncorrectPerQuestionWise[x] = meanScoreIncorrectPerQuestionWise[x] + questionIncorrectScore;
-                            if (questionIncorrectScore != 0)
+                            if (itemEval != ItemEvaluationResult.Correct)
                                 questionwiseIncorrectCount[x] = questionwiseIncorrectCount[x] + 1;
                         }
                         y++;
@@ -204,8 +204,8 @@ namespace EvveVan
                     // correct student whose total is 0 adds nothing to the sum or the count.
                     if (itemScoreCountEquity[x - 1] != 0)
                         meanScoreCorrectPerQuestionWise[x - 1] = meanScoreCorrectPerQuestionWise[x - 1] / itemScoreCountEquity[x - 1];
-                    // Incorrect-side mean likewise counts only nonzero scores, so an all-zero
-                    // incorrect group keeps a mean of 0.
+                    // Incorrect-side mean divides by every student not correct, a score of 0
+                    // included; with no such student it stays 0.
                     if (questionwiseIncorrectCount[x - 1] != 0)
                         meanScoreIncorrectPerQuestionWise[x - 1] = meanScoreIncorrectPerQuestionWise[x - 1] / questionwiseIncorrectCount[x - 1];
 
@@ -262,9 +262,9 @@ namespace EvveVan
                     _SetRangeValue(curRow.Range, rowData);
                 }
 
-                // Second pass overwrites the rows the standards loop just filled: column one
-                // becomes the question number and column two the biserial, so the standards
-                // written above do not survive.
+                // Second pass rewrites the rows the standards loop just filled: column one
+                // becomes the question number, column two its standards and column three the
+                // biserial.
                 i = 1;
                 while (!(i > numberOfQuestions))
                 {
@@ -278,10 +278,10 @@ namespace EvveVan
                         if (map.ItemStandards[i.ToString()].Count > 0)
                             foreach (Standard s in map.ItemStandards[i.ToString()])
                                 standards += s.Id + ", ";
-                    // Built standards text is trimmed to before the last comma but is not added to
-                    // rowData.
+                    // Built standards text is trimmed to before the last comma.
                     if (standards.Length > 0)
                         standards = standards.Substring(0, standards.LastIndexOf(","));
+                    rowData.Add(standards);
 
                     // pointSerialArray has one entry per question from the first student;
                     // numberOfQuestions must not exceed it.

@@ -33,8 +33,8 @@ namespace EvveVan
                 Range oRowRange = oRow.Range;
                 // The lookup key is the cell text in column 1, in the same "studentId:itemNumber"
                 // form built later, so each row is addressed by student and 1-based item number.
-                string key = oRowRange.Cells[1, 1].Value2;
-                string value = oRowRange.Cells[1, 3].Value2;
+                string key = Convert.ToString(oRowRange.Cells[1, 1].Value2);
+                string value = Convert.ToString(oRowRange.Cells[1, 3].Value2);
                 // If the same key appears in more than one row, only the first row's column 3
                 // value is kept; later duplicates are ignored.
                 if (!dictExcelMarks.ContainsKey(key))

@@ -17,9 +17,6 @@ namespace EvveVan
         {
             LogWrite("UpdateQuestionsTable");
 
-            // Getting the point biserial table from the worksheet.
-            Excel.ListObject qTable = (Excel.ListObject)dumpSheet.ListObjects[TABLE_POINT_BISERIAL];
-
             List<double> scores = new List<double>();
             foreach (ScoreStudentData student in studentScores)
                 scores.Add(double.Parse(student.SSH_StudentDataHeader.SMC_MultipleChoiceScore));
@@ -56,9 +53,7 @@ namespace EvveVan
             while (qCounter < studentScores[0].SID_StudentItemDataList.Count) // Rows
             {
                 sCounter = 0;
-                // Columns of the point biserial table are used as the student index, so that table
-                // must have no more columns than studentScores has entries.
-                foreach (Excel.ListColumn scoreSheet in qTable.ListColumns) // Columns
+                while (sCounter < studentScores.Length) // Columns
                 {
                     // Add number of each selected answer by each student
                     ItemEvaluationResult qResult = studentScores[sCounter].SID_StudentItemDataList[qCounter].SIE_ItemEvaluation;
@@ -77,8 +72,8 @@ namespace EvveVan
                     // Count # of Correct answer by each question
                     int qCorrectCounter = 0;
                     // A correct answer adds the student's score to the "correct" sum. Any other
-                    // result adds it to the "not correct" sum. A score of zero is added but not
-                    // counted, so it is left out of that group's mean.
+                    // result adds it to the "not correct" sum and counts toward that group's mean,
+                    // a score of zero included.
                     int qBiSum = 0;
                     int qBiSerial = 0;
 
@@ -114,7 +109,7 @@ namespace EvveVan
                     if (!qMiDict.ContainsKey(qCounter))
                     {
                         qMiDict.Add(qCounter, (double)qBiSum);
-                        if (qBiSum != 0)
+                        if (qResult != ItemEvaluationResult.Correct)
                             qMiCountDict.Add(qCounter, 1);
                         else
                             qMiCountDict.Add(qCounter, 0);
@@ -122,7 +117,7 @@ namespace EvveVan
                     else
                     {
                         qMiDict[qCounter] = qMiDict[qCounter] + qBiSum;
-                        if (qBiSum != 0)
+                        if (qResult != ItemEvaluationResult.Correct)
                             qMiCountDict[qCounter] = qMiCountDict[qCounter] + 1;
                     }
                     sCounter++;
@@ -179,24 +174,24 @@ namespace EvveVan
             foreach (Excel.ListRow nrow in ntable.ListRows)
             {
                 Excel.Range range = (Excel.Range)nrow.Range;
-                string id = range.Cells[1, 1].Value2;
+                string id = Convert.ToString(range.Cells[1, 1].Value2);
                 if (id.StartsWith("KEY"))
                 {
                     break;
                 }
-                string result = range.Cells[1, 4].Value2;
+                string result = Convert.ToString(range.Cells[1, 4].Value2);
                 if (!idDict.ContainsKey(id))
                     idDict.Add(id, result);
             }
             foreach (Excel.ListRow nrow in ntable.ListRows)
             {
                 Excel.Range range = (Excel.Range)nrow.Range;
-                string id = range.Cells[1, 1].Value2;
+                string id = Convert.ToString(range.Cells[1, 1].Value2);
                 if (id.StartsWith("KEY"))
                 {
                     break;
                 }
-                string answer = range.Cells[1, 3].Value2;
+                string answer = Convert.ToString(range.Cells[1, 3].Value2);
                 if (!idDictCopy.ContainsKey(id))
                     idDictCopy.Add(id, answer);
             }
@@ -405,7 +400,7 @@ namespace EvveVan
                 qStrCol = (int.Parse(list5[1]) + 2);
                 row = qStrCol.ToString();
                 qCounter = 0;
-                while (qCounter < map.ItemStandards.Count) // Rows
+                while (qCounter < studentScores[0].SID_StudentItemData.Length) // Rows
                 {
                     // GET A VALUE LIST
                     List<Standard> data = null;

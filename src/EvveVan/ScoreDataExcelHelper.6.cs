@@ -168,10 +168,8 @@ namespace EvveVan
                 {
                     colIndex = 0;
 
-                    // One pass runs per column of the point-biserial table, and colIndex is used
-                    // as the student index. The table must therefore have no more columns than
-                    // studentScores has entries, or the indexing throws.
-                    foreach (ListColumn column in pointBiserialTable.ListColumns)
+                    // One pass runs per student, and colIndex is the student index.
+                    while (colIndex < studentScores.Length)
                     {
                         ItemEvaluationResult itemEval = studentScores[colIndex].SID_StudentItemDataList[rowIndex].SIE_ItemEvaluation;
                         String choice = studentScores[colIndex].SID_StudentItemData[rowIndex].SVM_ItemValidAnswerMarks;
@@ -228,9 +226,9 @@ namespace EvveVan
                         {
                             numCorrectAnswerScoreTotalList.Add(rowIndex, tmpNumCorrectAnswerScoreTotal);
 
-                            // The count of students only grows when the score is non-zero. A
-                            // student who scored 0 adds to neither count, which pulls the mean
-                            // below toward the sum divided by fewer students.
+                            // The count of correct students only grows when the score is
+                            // non-zero; every incorrect student is counted, one who scored 0
+                            // included.
                             if (tmpNumCorrectAnswerScoreTotal != 0)
                                 numCorrectAnswerScoreTotalCountList.Add(rowIndex, 1);
                             else
@@ -248,7 +246,7 @@ namespace EvveVan
                         {
                             numIncorrectAnswerScoreTotalList.Add(rowIndex, tmpNumIncorrectAnswerScoreTotal);
 
-                            if (tmpNumIncorrectAnswerScoreTotal != 0)
+                            if (itemEval != ItemEvaluationResult.Correct)
                                 numIncorrectAnswerScoreTotalCountList.Add(rowIndex, 1);
                             else
                                 numIncorrectAnswerScoreTotalCountList.Add(rowIndex, 0);
@@ -257,7 +255,7 @@ namespace EvveVan
                         {
                             numIncorrectAnswerScoreTotalList[rowIndex] = numIncorrectAnswerScoreTotalList[rowIndex] + tmpNumIncorrectAnswerScoreTotal;
 
-                            if (tmpNumIncorrectAnswerScoreTotal != 0)
+                            if (itemEval != ItemEvaluationResult.Correct)
                                 numIncorrectAnswerScoreTotalCountList[rowIndex] = numIncorrectAnswerScoreTotalCountList[rowIndex] + 1;
                         }
 
@@ -338,13 +336,13 @@ namespace EvveVan
                     string rowAnswer;
                     string rowResult;
 
-                    rowAnswer = currentRow.Cells[1, 1].Value2;
+                    rowAnswer = Convert.ToString(currentRow.Cells[1, 1].Value2);
 
-                    // A blank first cell makes Value2 null, and then StartsWith throws.
+                    // A blank first cell reads as an empty string, which is no key row.
                     if (rowAnswer.StartsWith("KEY"))
                         break;
 
-                    rowResult = currentRow.Cells[1, 4].Value2;
+                    rowResult = Convert.ToString(currentRow.Cells[1, 4].Value2);
 
                     if (!resultSet.ContainsKey(rowAnswer))
                         resultSet.Add(rowAnswer, rowResult);
@@ -357,14 +355,14 @@ namespace EvveVan
                     string rowAnswer;
                     string rowResult;
 
-                    rowAnswer = currentRow.Cells[1, 1].Value2;
+                    rowAnswer = Convert.ToString(currentRow.Cells[1, 1].Value2);
 
                     if (rowAnswer.StartsWith("KEY"))
                         break;
 
                     // This second pass collects column 3, the marked answers, keyed by the same
                     // labels.
-                    rowResult = currentRow.Cells[1, 3].Value2;
+                    rowResult = Convert.ToString(currentRow.Cells[1, 3].Value2);
 
                     if (!valSet.ContainsKey(rowAnswer))
                         valSet.Add(rowAnswer, rowResult);
@@ -523,12 +521,12 @@ namespace EvveVan
                 List<double> pointBiserialRowValue = new List<double>();
 
                 // This is the same per-item, per-student accumulation as the formula branch, with
-                // the same limits on column count and integer parsing.
+                // the same integer parsing.
                 for (rowIndex = 0; rowIndex < studentScores[0].SID_StudentItemDataList.Count; rowIndex++)
                 {
                     colIndex = 0;
 
-                    foreach (ListColumn column in pointBiserialTable.ListColumns)
+                    while (colIndex < studentScores.Length)
                     {
                         ItemEvaluationResult itemEval = studentScores[colIndex].SID_StudentItemDataList[rowIndex].SIE_ItemEvaluation;
                         String choice = studentScores[colIndex].SID_StudentItemData[rowIndex].SVM_ItemValidAnswerMarks;
@@ -598,7 +596,7 @@ namespace EvveVan
                         {
                             numIncorrectAnswerScoreTotalList.Add(rowIndex, tmpNumIncorrectAnswerScoreTotal);
 
-                            if (tmpNumIncorrectAnswerScoreTotal != 0)
+                            if (itemEval != ItemEvaluationResult.Correct)
                                 numIncorrectAnswerScoreTotalCountList.Add(rowIndex, 1);
                             else
                                 numIncorrectAnswerScoreTotalCountList.Add(rowIndex, 0);
@@ -607,7 +605,7 @@ namespace EvveVan
                         {
                             numIncorrectAnswerScoreTotalList[rowIndex] = numIncorrectAnswerScoreTotalList[rowIndex] + tmpNumIncorrectAnswerScoreTotal;
 
-                            if (tmpNumIncorrectAnswerScoreTotal != 0)
+                            if (itemEval != ItemEvaluationResult.Correct)
                                 numIncorrectAnswerScoreTotalCountList[rowIndex] = numIncorrectAnswerScoreTotalCountList[rowIndex] + 1;
                         }
 
@@ -677,12 +675,12 @@ namespace EvveVan
                     string rowAnswer;
                     string rowResult;
 
-                    rowAnswer = currentRow.Cells[1, 1].Value2;
+                    rowAnswer = Convert.ToString(currentRow.Cells[1, 1].Value2);
 
                     if (rowAnswer.StartsWith("KEY"))
                         break;
 
-                    rowResult = currentRow.Cells[1, 4].Value2;
+                    rowResult = Convert.ToString(currentRow.Cells[1, 4].Value2);
 
                     if (!resultSet.ContainsKey(rowAnswer))
                         resultSet.Add(rowAnswer, rowResult);
@@ -695,12 +693,12 @@ namespace EvveVan
                     string rowAnswer;
                     string rowResult;
 
-                    rowAnswer = currentRow.Cells[1, 1].Value2;
+                    rowAnswer = Convert.ToString(currentRow.Cells[1, 1].Value2);
 
                     if (rowAnswer.StartsWith("KEY"))
                         break;
 
-                    rowResult = currentRow.Cells[1, 3].Value2;
+                    rowResult = Convert.ToString(currentRow.Cells[1, 3].Value2);
 
                     if (!valSet.ContainsKey(rowAnswer))
                         valSet.Add(rowAnswer, rowResult);

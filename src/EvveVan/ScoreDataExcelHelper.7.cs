@@ -138,7 +138,7 @@ namespace EvveVan
 					if (!dItemAvgIncorrectTotalScores.ContainsKey(is1))
 					{
 						dItemAvgIncorrectTotalScores.Add(is1, totalScoreInc);
-						if (totalScoreInc != 0)
+						if (result != ItemEvaluationResult.Correct)
 							incorrectStudentCount.Add(is1, 1);
 						else
 							incorrectStudentCount.Add(is1, 0);
@@ -146,7 +146,7 @@ namespace EvveVan
 					else
 					{
 						dItemAvgIncorrectTotalScores[is1] += totalScoreInc;
-						if (totalScoreInc != 0)
+						if (result != ItemEvaluationResult.Correct)
 							incorrectStudentCount[is1] = incorrectStudentCount[is1] + 1;
 					}
 

@@ -54,10 +54,14 @@ namespace EvveVan
                     foreach (Student student in map.Students)
                     {
                         // Compared against the ID before the item is renamed, so the map must be
-                        // updated before the item's own ID changes.
+                        // updated before the item's own ID changes. One map student is renamed
+                        // per record, so a later record with the same ID renames the next one.
                         if (student.Id == item.SSH_StudentDataHeader.SIN_Id)
+                        {
                             student.Id = item.SSH_StudentDataHeader.SIN_Id + " (SN-"
                                         + item.SSH_StudentDataHeader.SUN_TestNumber + ")";
+                            break;
+                        }
                     }
                     // Every copy of a repeated ID gets a suffix, the first included, e.g. "A7" at
                     // test numbers 3 and 5 becomes "A7 (SN-3)" and "A7 (SN-5)".

@@ -392,8 +392,8 @@ namespace EvveVan
 
         /// <summary>
         /// Writes the whole row in one call. On the busy HRESULT 0x800AC472 it waits half a second,
-        /// pumps the UI message loop and retries, up to about six times in all, then returns
-        /// without writing. Any other error is rethrown.
+        /// pumps the UI message loop and retries, up to six tries in all, then rethrows the busy
+        /// error. Any other error is rethrown.
         /// </summary>
         static void _SetRangeValue(Range range, List<string> values)
         {
@@ -411,7 +411,7 @@ namespace EvveVan
                 }
                 catch (Exception e)
                 {
-                    if (e.Message.Contains("Exception from HRESULT: 0x800AC472"))
+                    if (counter <= 5 && e.Message.Contains("Exception from HRESULT: 0x800AC472"))
                     {
                         System.Threading.Thread.Sleep(500);
                         System.Windows.Forms.Application.DoEvents();
@@ -639,6 +639,9 @@ namespace EvveVan
             int collNumberCounter = 1;
             foreach (ScoreKeyData keyInfos in keyData)
             {
+                // A key without items has no row of its own to look up.
+                if (keyInfos.KID_KeyItemData.Length == 0)
+                    continue;
                 ListRow parentRow = teacherKeyTable.ListRows[rowCounter];
 
                 int arrayKeyItemDataLength = keyInfos.KID_KeyItemData.Length;

@@ -515,7 +515,7 @@ namespace EvveVan
 	public class ScoreStudentData
 	{
 		private StudentDataHeader ssdStudentDataHeader;
-		private List<StudentItemData> lstItemData;
+		private List<StudentItemData> lstItemData = new List<StudentItemData>();
 		
 		[XmlElement("SSH")]
 		public StudentDataHeader SSH_StudentDataHeader
@@ -528,9 +528,9 @@ namespace EvveVan
 		public StudentItemData[] SID_StudentItemData
 		{
 			// The list is rebuilt from the array, so later changes to the passed array are not
-			// seen here. Passing null throws, because the List constructor rejects a null
-			// collection.
-			set { this.lstItemData = new List<StudentItemData>(value); }
+			// seen here. Null, as the serializer gives for a student without SID elements, makes
+			// an empty list.
+			set { this.lstItemData = new List<StudentItemData>(value ?? new StudentItemData[0]); }
 			get { return this.lstItemData.ToArray(); }
 		}
 

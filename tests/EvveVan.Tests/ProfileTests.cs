@@ -106,6 +106,11 @@ namespace EvveVan.Tests
                 _Extract(new AssignmentDetail(), changeClass: c => c.Worksheet("Grades").Name = "Scale"));
             Assert.Contains("Number of question in KeyVersion (B) in the WorkSheet TestVersion not equal to test results file",
                 _Extract(new AssignmentDetail(), changeTest: t => t.Worksheet("TestVersion").Cell(6, 2).Value = 6));
+            // An objective ID holding a separator, in the table and in a row typed below it.
+            Assert.Contains("Objective ID (N1,N2) shouldn't contain separators in WorkSheet ItemObjectives",
+                _Extract(new AssignmentDetail(), changeTest: t => t.Worksheet("ItemObjectives").Cell(2, 2).Value = "N1,N2"));
+            Assert.Contains("Objective ID (N1, N2) shouldn't contain separators in WorkSheet ItemObjectives",
+                _Extract(new AssignmentDetail(), changeTest: t => { t.Worksheet("ItemObjectives").Cell(6, 1).Value = 5; t.Worksheet("ItemObjectives").Cell(6, 2).Value = "N1, N2"; }));
         }
 
         [Fact]

@@ -92,9 +92,39 @@ namespace EvveVan.Tests
                 IXLWorksheet distribution = report.Worksheet("Score Distribution");
                 Assert.Equal(new object[] { "0 - 59", "F", "0 - 2.95", 2.0 }, Enumerable.Range(1, 4).Select(c => distribution.Cell(11, c).Value));
                 Assert.Equal(new object[] { "60 - 100", "P", "3 - 5", 3.0 }, Enumerable.Range(1, 4).Select(c => distribution.Cell(12, c).Value));
+                // Each of the two records renames one of the two students the map holds for the ID.
+                Assert.Equal(new[] { "1001 (SN-1)", "1001 (SN-2)" }, report.Worksheet("RenvivikData").Table("StudentListTable").DataRange.Rows().Take(2).Select(r => r.Cell(1).GetString()));
             }
             using (XLWorkbook report = Report(folder, "Test_12012026_C.xls"))
                 Assert.Equal("1006", report.Worksheet("Class Results").Cell(16, 2).GetString());
+        }
+
+        [Fact]
+        public void GenerateReports_CountsAZeroScoreInTheBiserial_AndPutsObjectivesOverTheirQuestions()
+        {
+            // Student 1005 now scores 0 and answers item 1 wrongly; only questions 1 and 3 have objectives.
+            string text = SampleText().Replace("SMC=\"1\" SSS=\"0\" STS=\"1\" />\n    <SID SVM=\"A\" SOV=\"90000\" SIE=\"C\" />",
+                "SMC=\"0\" SSS=\"0\" STS=\"0\" />\n    <SID SVM=\"B\" SOV=\"09000\" SIE=\"I\" />");
+            ScoreDataRecord record = ScoreDataRecordParser.ExtractScoreData(text);
+            AssignmentDetail detail = new AssignmentDetail();
+            AssignmentDetailParser.ExtractAssignmentInfo(string.Empty, string.Empty, detail, -1, record);
+            detail.ItemStandards["1"] = new System.Collections.Generic.List<Standard> { new Standard { Id = "N1" } };
+            detail.ItemStandards["3"] = new System.Collections.Generic.List<Standard> { new Standard { Id = "N3" } };
+            string reportPath = Path.Combine(_Root, "Test_12012026.xls");
+            EvveVanUtility.SaveEmbeddedResource(typeof(ScoreDataExcelHelper).Assembly, Properties.Settings.Default.TemplateFileName, reportPath);
+
+            ScoreDataExcelHelper.GenerateReports(reportPath, record, detail, false, "Zero.itd");
+
+            using (XLWorkbook report = Report(Path.Combine(_Root, "Test_12012026"), "Test_12012026_AB.xls"))
+            {
+                // Item 1: scores 5, 3, 4 correct and 2, 0 not; sqrt(0.6 * 0.4) * (4 - 1) / 1.72 = 0.85.
+                IXLWorksheet data = report.Worksheet("RenvivikData");
+                Assert.Equal("0.85", data.Table("QuestionScoreTable").DataRange.Row(1).Cell(6).GetString());
+                Assert.Equal(new[] { "1", "N1", "0.85" }, Enumerable.Range(1, 3).Select(c => data.Table("ItemStandardsTable").DataRange.Row(1).Cell(c).GetString()));
+                Assert.Equal(new[] { "3", "N3" }, Enumerable.Range(1, 2).Select(c => data.Table("ItemStandardsTable").DataRange.Row(3).Cell(c).GetString()));
+                Assert.Equal("0.85", report.Worksheet("Item Analysis").Cell(18, 3).GetString());
+                Assert.Equal(new[] { "N1", "", "N3" }, new[] { 12, 13, 14 }.Select(c => report.Worksheet("Class Results").Cell(13, c).GetString()));
+            }
         }
 
         [Fact]
