@@ -41,7 +41,8 @@ namespace EvveVan.Tests
         {
             Main main = _NewMain();
             string sample = ReportTests.SamplePath;
-            typeof(Main).GetField("_ScoreDataRecords", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new List<ScoreDataRecord> { ScoreDataRecordParser.ExtractScoreData(File.ReadAllText(sample)) });
+            FieldInfo records = typeof(Main).GetField("_ScoreDataRecords", BindingFlags.Instance | BindingFlags.NonPublic);
+            records.SetValue(main, new List<ScoreDataRecord> { ScoreDataRecordParser.ExtractScoreData(File.ReadAllText(sample)) });
             AsTheProgram.Call(main, "_DisplayAssessmentDetails");
             TableLayoutPanel grid = AsTheProgram.Field<TableLayoutPanel>(main, "pnlMainValue");
             PropertyInfo fileName = typeof(FileUploadCell).GetProperty("FileName");
@@ -62,7 +63,7 @@ namespace EvveVan.Tests
             // A test in which two students share an ID gets no reports.
             ((CheckBox)grid.GetControlFromPosition(0, 0)).Checked = true;
             fileName.SetValue(grid.GetControlFromPosition(7, 0), string.Empty);
-            typeof(Main).GetField("_ScoreDataRecords", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new List<ScoreDataRecord> { ScoreDataRecordParser.ExtractScoreData(File.ReadAllText(sample).Replace("SIN=\"1002\"", "SIN=\"1001\"")) });
+            records.SetValue(main, new List<ScoreDataRecord> { ScoreDataRecordParser.ExtractScoreData(File.ReadAllText(sample).Replace("SIN=\"1002\"", "SIN=\"1001\"")) });
             AsTheProgram.Run(() =>
             {
                 AsTheProgram.Call(main, "btnViewReports_Click", null, EventArgs.Empty);
