@@ -129,17 +129,17 @@ namespace EvveVan
                 startProps.WindowStyle = ProcessWindowStyle.Hidden;
 
 
-                Process ovrcivprocess = Process.Start(startProps);
+                Process converterProcess = Process.Start(startProps);
                 // Waits at most 10 seconds; a converter still running then is stopped and the test
                 // file is not read, since its output is not complete.
-                if (!ovrcivprocess.WaitForExit(10000))
+                if (!converterProcess.WaitForExit(10000))
                 {
-                    ovrcivprocess.Kill();
-                    ovrcivprocess.WaitForExit();
+                    converterProcess.Kill();
+                    converterProcess.WaitForExit();
                     File.Delete(tempFilePath);
                     throw new TimeoutException(string.Format("The converter did not finish reading {0} within 10 seconds.", sourceFilePath));
                 }
-                ovrcivprocess.Close();
+                converterProcess.Close();
                 string parsedData = File.ReadAllText(tempFilePath);
                 // The temp file is deleted before parsing, so a parse failure leaves nothing
                 // behind in the temp folder.

@@ -211,21 +211,21 @@ namespace EvveVan
 
                     // Share of students who answered this question correctly; the divisor is every
                     // student, so omits and multiple marks count as not correct.
-                    double pratyaay = (((double)questionNumberCorrectCount[x - 1]) / ((double)allStudentData.Length));
-                    double bhed = 1 - pratyaay;
+                    double proportionCorrect = (((double)questionNumberCorrectCount[x - 1]) / ((double)allStudentData.Length));
+                    double proportionIncorrect = 1 - proportionCorrect;
                     double pointSerial = 0.0;
                     // Point-biserial: sqrt(p*q) * (mean score of those correct - mean score of
                     // those incorrect) / SD of all multiple choice scores. Example: p=0.6, q=0.4,
                     // means 30 and 20, SD 10 gives sqrt(0.24)*10/10 = 0.49. A zero SD leaves the
                     // value at 0 instead of dividing by zero.
                     if (scoreStandardDeviation != 0)
-                        pointSerial = Math.Sqrt(pratyaay * bhed) * (meanScoreCorrectPerQuestionWise[x - 1] - meanScoreIncorrectPerQuestionWise[x - 1]) / scoreStandardDeviation;
+                        pointSerial = Math.Sqrt(proportionCorrect * proportionIncorrect) * (meanScoreCorrectPerQuestionWise[x - 1] - meanScoreIncorrectPerQuestionWise[x - 1]) / scoreStandardDeviation;
                     // Rounded through decimal to two places so the cell shows values like 0.49
                     // without binary noise.
                     pointSerial = (double)Math.Round((decimal)pointSerial, 2);
                     pointSerialArray.Add(pointSerial);
                     // This array is built but never written anywhere.
-                    string[] questionWiseAnalysis = new string[] { x.ToString(), meanScoreCorrectPerQuestionWise[x - 1].ToString(), meanScoreIncorrectPerQuestionWise[x - 1].ToString(), pratyaay.ToString(), bhed.ToString(), pointSerial.ToString(), questionNumberCorrectCount[x - 1].ToString(), "Q" + x.ToString() };
+                    string[] questionWiseAnalysis = new string[] { x.ToString(), meanScoreCorrectPerQuestionWise[x - 1].ToString(), meanScoreIncorrectPerQuestionWise[x - 1].ToString(), proportionCorrect.ToString(), proportionIncorrect.ToString(), pointSerial.ToString(), questionNumberCorrectCount[x - 1].ToString(), "Q" + x.ToString() };
                 }
 
                 ListObject table = curSheet.ListObjects[TABLE_ITEM_STANDARDS];

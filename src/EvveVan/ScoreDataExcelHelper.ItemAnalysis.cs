@@ -279,11 +279,11 @@ namespace EvveVan
                     // example, p = 0.6, means 80 and 60, and sd 10 give sqrt(0.24) * 20 / 10 ≈
                     // 0.98.
                     double countProportion = Convert.ToDouble(numCorrectAnswerList[rowIndex - 1]) / Convert.ToDouble(studentScores.Length);
-                    double countProportionEx1 = 1 - countProportion;
+                    double countProportionComplement = 1 - countProportion;
                     double pointBiserial = 0;
 
                     if (studentScoreStandardDeviation != 0)
-                        pointBiserial = (Math.Sqrt(countProportion * countProportionEx1) * (numCorrectAnswerScoreTotalList[rowIndex - 1] - numIncorrectAnswerScoreTotalList[rowIndex - 1])) / studentScoreStandardDeviation;
+                        pointBiserial = (Math.Sqrt(countProportion * countProportionComplement) * (numCorrectAnswerScoreTotalList[rowIndex - 1] - numIncorrectAnswerScoreTotalList[rowIndex - 1])) / studentScoreStandardDeviation;
 
                     // The value is rounded through decimal to two places, midpoint to even, before
                     // it is stored and shown.
@@ -294,7 +294,7 @@ namespace EvveVan
                         numCorrectAnswerScoreTotalList[rowIndex - 1].ToString(),
                         numIncorrectAnswerScoreTotalList[rowIndex - 1].ToString(),
                         countProportion.ToString(),
-                        countProportionEx1.ToString(),
+                        countProportionComplement.ToString(),
                         pointBiserial.ToString(),
                         numCorrectAnswerList[rowIndex - 1].ToString(),
                         "Q" + rowIndex.ToString()
@@ -624,11 +624,11 @@ namespace EvveVan
                         numIncorrectAnswerScoreTotalList[rowIndex - 1] = numIncorrectAnswerScoreTotalList[rowIndex - 1] / numIncorrectAnswerScoreTotalCountList[rowIndex - 1];
 
                     double countProportion = Convert.ToDouble(numCorrectAnswerList[rowIndex - 1]) / Convert.ToDouble(studentScores.Length);
-                    double countProportionEx1 = 1 - countProportion;
+                    double countProportionComplement = 1 - countProportion;
                     double pointBiserial = 0;
 
                     if (studentScoreStandardDeviation != 0)
-                        pointBiserial = (Math.Sqrt(countProportion * countProportionEx1) * (numCorrectAnswerScoreTotalList[rowIndex - 1] - numIncorrectAnswerScoreTotalList[rowIndex - 1])) / studentScoreStandardDeviation;
+                        pointBiserial = (Math.Sqrt(countProportion * countProportionComplement) * (numCorrectAnswerScoreTotalList[rowIndex - 1] - numIncorrectAnswerScoreTotalList[rowIndex - 1])) / studentScoreStandardDeviation;
 
                     pointBiserial = Convert.ToDouble(Math.Round(Convert.ToDecimal(pointBiserial), 2));
 
@@ -637,7 +637,7 @@ namespace EvveVan
                         numCorrectAnswerScoreTotalList[rowIndex - 1].ToString(),
                         numIncorrectAnswerScoreTotalList[rowIndex - 1].ToString(),
                         countProportion.ToString(),
-                        countProportionEx1.ToString(),
+                        countProportionComplement.ToString(),
                         pointBiserial.ToString(),
                         numCorrectAnswerList[rowIndex - 1].ToString(),
                         "Q" + rowIndex.ToString()

@@ -59,22 +59,22 @@ namespace EvveVan
 				arrayScores.Add(double.Parse(ssd.SSH_StudentDataHeader.SMC_MultipleChoiceScore));
 
 			double sdev = _GetStandardDeviation(arrayScores);
-			int is1 = 0 ,iss = 0;
+			int itemIndex = 0 ,studentIndex = 0;
 			Dictionary<int, int> dItemCorrectCount = new Dictionary<int, int>();
 			Dictionary<int, double> dItemAvgCorrectTotalScores = new Dictionary<int, double>();
 			Dictionary<int, double> dItemAvgIncorrectTotalScores = new Dictionary<int, double>();
 			Dictionary<int, int> correctStudentCount = new Dictionary<int, int>();
 			Dictionary<int, int> incorrectStudentCount = new Dictionary<int, int>();
-			iss = 0;
+			studentIndex = 0;
 
 			// Each table column is one student, in the same order as studentScores, and each row
 			// below the header is one item scored 1 for correct and 0 otherwise.
 			foreach (ListColumn column in pointBiserialTable.ListColumns)
 			{
 				List<string> colValue = new List<string>();
-				for (is1 = 0;is1 < studentScores[0].SID_StudentItemDataList.Count; ++is1)
+				for (itemIndex = 0;itemIndex < studentScores[0].SID_StudentItemDataList.Count; ++itemIndex)
 				{
-					ItemEvaluationResult result = studentScores[iss].SID_StudentItemDataList[is1].SIE_ItemEvaluation;
+					ItemEvaluationResult result = studentScores[studentIndex].SID_StudentItemDataList[itemIndex].SIE_ItemEvaluation;
 					int flag = 0;
 					if (result == ItemEvaluationResult.Correct )
 						flag = 1;
@@ -84,7 +84,7 @@ namespace EvveVan
 					else
 						colValue.Add("0");
 				}
-				iss++;
+				studentIndex++;
 				Range columnRange = column.Range;
 				// Row 1 of a column range is the header holding the student Id, so item values
 				// start at row 2.
@@ -92,12 +92,12 @@ namespace EvveVan
                     ((Range)columnRange[row, 1]).Value = colValue[row-2];
 			}
 
-			for (is1 = 0; is1 < studentScores[0].SID_StudentItemDataList.Count; ++is1)
+			for (itemIndex = 0; itemIndex < studentScores[0].SID_StudentItemDataList.Count; ++itemIndex)
 			{
-				iss = 0;
+				studentIndex = 0;
 				foreach (ListColumn column in pointBiserialTable.ListColumns)
 				{
-					ItemEvaluationResult result = studentScores[iss].SID_StudentItemDataList[is1].SIE_ItemEvaluation;
+					ItemEvaluationResult result = studentScores[studentIndex].SID_StudentItemDataList[itemIndex].SIE_ItemEvaluation;
 					int flag = 0;
 					// Both totals are reset for each student, so the dictionaries below hold one
 					// sum per item across all students.
@@ -105,82 +105,82 @@ namespace EvveVan
 					if (result == ItemEvaluationResult.Correct )
 					{
 						flag = 1;
-						totalScoreInt += int.Parse(studentScores[iss].SSH_StudentDataHeader.SMC_MultipleChoiceScore);
+						totalScoreInt += int.Parse(studentScores[studentIndex].SSH_StudentDataHeader.SMC_MultipleChoiceScore);
 					}
 					else
 					{
-						totalScoreInc = int.Parse(studentScores[iss].SSH_StudentDataHeader.SMC_MultipleChoiceScore);
+						totalScoreInc = int.Parse(studentScores[studentIndex].SSH_StudentDataHeader.SMC_MultipleChoiceScore);
 					}
-					if (!dItemCorrectCount.ContainsKey(is1))
-						dItemCorrectCount.Add(is1, flag);
+					if (!dItemCorrectCount.ContainsKey(itemIndex))
+						dItemCorrectCount.Add(itemIndex, flag);
 					else
-						dItemCorrectCount[is1] += flag;
+						dItemCorrectCount[itemIndex] += flag;
 
 
-					if (!dItemAvgCorrectTotalScores.ContainsKey(is1))
+					if (!dItemAvgCorrectTotalScores.ContainsKey(itemIndex))
 					{
-						dItemAvgCorrectTotalScores.Add(is1, totalScoreInt);
+						dItemAvgCorrectTotalScores.Add(itemIndex, totalScoreInt);
 						// A student counts as correct only when the score added is non-zero, so a
 						// correct answer by a student whose total is 0 adds nothing to the sum or
 						// to the count.
 						if (totalScoreInt != 0)
-							correctStudentCount.Add(is1, 1);
+							correctStudentCount.Add(itemIndex, 1);
 						else
-							correctStudentCount.Add(is1, 0);
+							correctStudentCount.Add(itemIndex, 0);
 					}
 					else
 					{
-						dItemAvgCorrectTotalScores[is1] += totalScoreInt;
+						dItemAvgCorrectTotalScores[itemIndex] += totalScoreInt;
 						if (totalScoreInt != 0)
-							correctStudentCount[is1] = correctStudentCount[is1] + 1;
+							correctStudentCount[itemIndex] = correctStudentCount[itemIndex] + 1;
 					}
 
-					if (!dItemAvgIncorrectTotalScores.ContainsKey(is1))
+					if (!dItemAvgIncorrectTotalScores.ContainsKey(itemIndex))
 					{
-						dItemAvgIncorrectTotalScores.Add(is1, totalScoreInc);
+						dItemAvgIncorrectTotalScores.Add(itemIndex, totalScoreInc);
 						if (result != ItemEvaluationResult.Correct)
-							incorrectStudentCount.Add(is1, 1);
+							incorrectStudentCount.Add(itemIndex, 1);
 						else
-							incorrectStudentCount.Add(is1, 0);
+							incorrectStudentCount.Add(itemIndex, 0);
 					}
 					else
 					{
-						dItemAvgIncorrectTotalScores[is1] += totalScoreInc;
+						dItemAvgIncorrectTotalScores[itemIndex] += totalScoreInc;
 						if (result != ItemEvaluationResult.Correct)
-							incorrectStudentCount[is1] = incorrectStudentCount[is1] + 1;
+							incorrectStudentCount[itemIndex] = incorrectStudentCount[itemIndex] + 1;
 					}
 
 
-					iss++;
+					studentIndex++;
 				}
 			}
 			// Items are numbered from 1 here because ListRows and the "Q" label are 1-based; every
 			// dictionary lookup subtracts 1 to reach the 0-based item index used while counting.
-			for (is1 = 1;is1 <= studentScores[0].SID_StudentItemDataList.Count;++is1)
+			for (itemIndex = 1;itemIndex <= studentScores[0].SID_StudentItemDataList.Count;++itemIndex)
 			{
 				// Sums become averages only when at least one student fell in the group; otherwise
 				// the entry stays 0.
-				if (correctStudentCount[is1 - 1] != 0)
-					dItemAvgCorrectTotalScores[is1 - 1] = dItemAvgCorrectTotalScores[is1 - 1] / correctStudentCount[is1 - 1];
-				if (incorrectStudentCount[is1 - 1] != 0)
-					dItemAvgIncorrectTotalScores[is1 - 1] = dItemAvgIncorrectTotalScores[is1 - 1] / incorrectStudentCount[is1 - 1];
+				if (correctStudentCount[itemIndex - 1] != 0)
+					dItemAvgCorrectTotalScores[itemIndex - 1] = dItemAvgCorrectTotalScores[itemIndex - 1] / correctStudentCount[itemIndex - 1];
+				if (incorrectStudentCount[itemIndex - 1] != 0)
+					dItemAvgIncorrectTotalScores[itemIndex - 1] = dItemAvgIncorrectTotalScores[itemIndex - 1] / incorrectStudentCount[itemIndex - 1];
 
 				// Difficulty is the share of all students who answered correctly, so it runs from
 				// 0 to 1; the complement is the share who did not.
-				double dItemDifficulty = (double)dItemCorrectCount[is1 - 1] / studentScores.Length;
-				double dItemIncifferculty = 1 - dItemDifficulty;
+				double dItemDifficulty = (double)dItemCorrectCount[itemIndex - 1] / studentScores.Length;
+				double dItemDifficultyComplement = 1 - dItemDifficulty;
 
 				double dPointBiserial = 0;
 				
 				// With zero spread (every student has the same score) the coefficient is left at 0
 				// instead of dividing by zero.
 				if (sdev != 0)
-					dPointBiserial = Math.Sqrt(dItemDifficulty * dItemIncifferculty) * (dItemAvgCorrectTotalScores[is1 - 1] - dItemAvgIncorrectTotalScores[is1 - 1]) / sdev;
+					dPointBiserial = Math.Sqrt(dItemDifficulty * dItemDifficultyComplement) * (dItemAvgCorrectTotalScores[itemIndex - 1] - dItemAvgIncorrectTotalScores[itemIndex - 1]) / sdev;
 
 				dPointBiserial = Math.Round(dPointBiserial, 2);
-				string[] itemData = new string[] { is1.ToString(), dItemAvgCorrectTotalScores[is1 - 1].ToString(), dItemAvgIncorrectTotalScores[is1 - 1].ToString(), dItemDifficulty.ToString(), dItemIncifferculty.ToString(),dPointBiserial.ToString(), dItemCorrectCount[is1 - 1].ToString(), "Q" + is1.ToString() };
+				string[] itemData = new string[] { itemIndex.ToString(), dItemAvgCorrectTotalScores[itemIndex - 1].ToString(), dItemAvgIncorrectTotalScores[itemIndex - 1].ToString(), dItemDifficulty.ToString(), dItemDifficultyComplement.ToString(),dPointBiserial.ToString(), dItemCorrectCount[itemIndex - 1].ToString(), "Q" + itemIndex.ToString() };
 				List<string> itemsData = new List<string>(itemData);
-				_SetRangeValue(questionScoreTable.ListRows[is1].Range, itemsData);
+				_SetRangeValue(questionScoreTable.ListRows[itemIndex].Range, itemsData);
 			}
 			LogWrite("UpdateBiserialTable rows");
 		}
@@ -191,14 +191,14 @@ namespace EvveVan
 			LogWrite("UpdateStudentResultsSheet");
 			ListObject studentNamesTable = dataDumpWorkSheet.ListObjects[TABLE_STUDENT_NAMES];
 			ListObject studentResultsTable = studentResultsSheet.ListObjects[TABLE_STUDENT_RESULTS];
-			ListRows serilistRows = studentNamesTable.ListRows;
+			ListRows studentNameRows = studentNamesTable.ListRows;
 			
 			int itemCount = _GetItemCountInKey(map.KeyVersionMap, studentScores[0].SSH_StudentDataHeader.STV_TestVersion);
 			_ResizeTableRange(studentResultsSheet, studentResultsTable, itemCount - 1);
 			int students = studentScores.Length;
 
 			// When only one student is present, an extra name row is added only on newer Excel;
-			// the one-student path never writes to serilistRows because of the students > 1 guard
+			// the one-student path never writes to studentNameRows because of the students > 1 guard
 			// below.
 			if (appVersion > 11)
 			{
@@ -270,12 +270,12 @@ namespace EvveVan
 			}
 			else
 			{
-				var sTrn = "RenvivikData!" + dataDumpWorkSheet.ListObjects[TABLE_GRADING_SCALE].Range.get_Address(Missing.Value, Missing.Value, XlReferenceStyle.xlA1, Missing.Value, Missing.Value);
-				var svn = "RenvivikData!" + dataDumpWorkSheet.ListObjects[TABLE_NORMALIZED_ANSWERS].Range.get_Address(Missing.Value, Missing.Value, XlReferenceStyle.xlA1, Missing.Value, Missing.Value);
+				var gradingScaleAddress = "RenvivikData!" + dataDumpWorkSheet.ListObjects[TABLE_GRADING_SCALE].Range.get_Address(Missing.Value, Missing.Value, XlReferenceStyle.xlA1, Missing.Value, Missing.Value);
+				var normalizedAnswersAddress = "RenvivikData!" + dataDumpWorkSheet.ListObjects[TABLE_NORMALIZED_ANSWERS].Range.get_Address(Missing.Value, Missing.Value, XlReferenceStyle.xlA1, Missing.Value, Missing.Value);
 
-				studentResultsTable.ListColumns[2].Range.Formula = "=IF(VLOOKUP($B$6&\":\"&A15," + svn + ",3,FALSE)=\"\",\"\",VLOOKUP($B$6&\":\"&A15," + svn + ",3,FALSE))";
-				studentResultsTable.ListColumns[3].Range.Formula = "=VLOOKUP(\"KEY:\"&A15," + svn + ",3,FALSE)";
-				studentResultsSheet.get_Range("$E$13:$E$13").Formula = "=IF(ISNA(VLOOKUP(F12," + sTrn + ",3,TRUE)),\"\",VLOOKUP(F12," + sTrn + ",3,TRUE))";
+				studentResultsTable.ListColumns[2].Range.Formula = "=IF(VLOOKUP($B$6&\":\"&A15," + normalizedAnswersAddress + ",3,FALSE)=\"\",\"\",VLOOKUP($B$6&\":\"&A15," + normalizedAnswersAddress + ",3,FALSE))";
+				studentResultsTable.ListColumns[3].Range.Formula = "=VLOOKUP(\"KEY:\"&A15," + normalizedAnswersAddress + ",3,FALSE)";
+				studentResultsSheet.get_Range("$E$13:$E$13").Formula = "=IF(ISNA(VLOOKUP(F12," + gradingScaleAddress + ",3,TRUE)),\"\",VLOOKUP(F12," + gradingScaleAddress + ",3,TRUE))";
 			}
 
 			studentResultsTable.ListColumns[3].Name ="Correct Answer";
@@ -311,7 +311,7 @@ namespace EvveVan
 					// iCounter advances only when a name is written, keeping rows in
 					// studentNamesTable contiguous.
 					if (students > 1)
-						serilistRows[iCounter++].Range.Value = firstName + " " + lastName + " : " + ssd.SSH_StudentDataHeader.SIN_Id;
+						studentNameRows[iCounter++].Range.Value = firstName + " " + lastName + " : " + ssd.SSH_StudentDataHeader.SIN_Id;
 				}
 			}
 
