@@ -338,7 +338,7 @@ namespace EvveVan
                 }
 
                 // All questions between 1-(# of Questions in Version) must be present without repetition
-                int questionCountInVarsFile = (rowNumber-2);
+                int profileQuestionCount = (rowNumber-2);
                 // Each number from 1 to n must appear, where n is the count read. Together with
                 // the duplicate check below, the column must be an ordering of 1..n.
                 for (int questionListIterator = 1; questionListIterator < rowNumber-1; questionListIterator++)
@@ -357,7 +357,7 @@ namespace EvveVan
                     return null;
                 }
 
-                int profileQuestionCount = _GetNumberOfItemsInKey(record, keyVersion);
+                int resultsQuestionCount = _GetNumberOfItemsInKey(record, keyVersion);
                 
                 if (assignmentInfo.KeyVersionMap.Count == 0 || assignmentInfo.KeyVersionMap[keyVersion].Count == 0)
                 {
@@ -374,13 +374,13 @@ namespace EvveVan
                 }
 
                 // The question count in the current key must be equal to the question count in the tst results file.
-                if (profileQuestionCount == 0 || questionCountInVarsFile == 0)
+                if (resultsQuestionCount == 0 || profileQuestionCount == 0)
                 {
                     continue;
                 }
-                if (profileQuestionCount != questionCountInVarsFile)
+                if (resultsQuestionCount != profileQuestionCount)
                 {
-                    return string.Format("One version of your Key ({0}) has {1} items in the test results file and {2} items identified in the WorkSheet {3}. Please review and adjust the version information in the profile, then process the test results file again.", keyVersion, profileQuestionCount, questionCountInVarsFile, curSheet.Name);
+                    return string.Format("One version of your Key ({0}) has {1} items in the test results file and {2} items identified in the WorkSheet {3}. Please review and adjust the version information in the profile, then process the test results file again.", keyVersion, resultsQuestionCount, profileQuestionCount, curSheet.Name);
                 }
             }
             return null;

@@ -246,57 +246,57 @@ namespace EvveVan
 
                 ScoreDataRecord scoreDataRecord = _ScoreDataRecords[rowIdx];
 
-                Label lblCellDateTime = new Label() { TextAlign = ContentAlignment.MiddleLeft, Font = regularFont };
-                lblCellDateTime.Name = String.Format("lblDateTimeCell{0}", rowIdx);
-                lblCellDateTime.Width = 120;
+                Label lblCell = new Label() { TextAlign = ContentAlignment.MiddleLeft, Font = regularFont };
+                lblCell.Name = String.Format("lblDateTimeCell{0}", rowIdx);
+                lblCell.Width = 120;
                 DateTime tempDateTime = DateTime.MinValue;
                 // Session date and time are joined and parsed as one value, e.g. "03152012" +
                 // "143005" gives 03/15/2012 14:30:05. If parsing fails the cell is left blank
                 // rather than showing raw text.
                 if (DateTime.TryParseExact(scoreDataRecord.SDH_DataHeader.SDT_SessionDate + scoreDataRecord.SDH_DataHeader.STM_SessionTime, "MMddyyyyHHmmss", null, System.Globalization.DateTimeStyles.AssumeLocal, out tempDateTime))
-                    lblCellDateTime.Text = tempDateTime.ToString("MM/dd/yyyy HH:mm:ss");
-                pnlMainValue.Controls.Add(lblCellDateTime, 1, rowIdx);
+                    lblCell.Text = tempDateTime.ToString("MM/dd/yyyy HH:mm:ss");
+                pnlMainValue.Controls.Add(lblCell, 1, rowIdx);
 
-                lblCellDateTime = new Label() { TextAlign = ContentAlignment.MiddleLeft, Font = regularFont };
-                lblCellDateTime.Name = String.Format("lblTestIdCell{0}", rowIdx);
-                lblCellDateTime.Width = 100;
-                lblCellDateTime.Height = 15;
-                lblCellDateTime.Text = string.Empty;
+                lblCell = new Label() { TextAlign = ContentAlignment.MiddleLeft, Font = regularFont };
+                lblCell.Name = String.Format("lblTestIdCell{0}", rowIdx);
+                lblCell.Width = 100;
+                lblCell.Height = 15;
+                lblCell.Text = string.Empty;
                 foreach (ScoreKeyData keyData in scoreDataRecord.SKD_KeyData)
                 {
                     // Key entries whose test ID is blank or only spaces are left out of the list;
                     // each shown ID adds 15 pixels so the label grows with the number of lines.
                     if (string.IsNullOrEmpty(keyData.SKH_KeyHeader.TID_TestId.Trim()))
                         continue;
-                    lblCellDateTime.Text += keyData.SKH_KeyHeader.TID_TestId + System.Environment.NewLine;
-                    lblCellDateTime.Height += 15;
+                    lblCell.Text += keyData.SKH_KeyHeader.TID_TestId + System.Environment.NewLine;
+                    lblCell.Height += 15;
                 }
-                pnlMainValue.Controls.Add(lblCellDateTime, 2, rowIdx);
+                pnlMainValue.Controls.Add(lblCell, 2, rowIdx);
 
-                lblCellDateTime = new Label() { TextAlign = ContentAlignment.MiddleLeft, Font = regularFont };
-                lblCellDateTime.Name = String.Format("lblVersionsCountCell{0}", rowIdx);
+                lblCell = new Label() { TextAlign = ContentAlignment.MiddleLeft, Font = regularFont };
+                lblCell.Name = String.Format("lblVersionsCountCell{0}", rowIdx);
                 // This counts every key entry, including those skipped in the ID and item columns
                 // for a blank ID or version.
-                lblCellDateTime.Text = scoreDataRecord.SKD_KeyData.Length.ToString();
-                pnlMainValue.Controls.Add(lblCellDateTime, 3, rowIdx);
+                lblCell.Text = scoreDataRecord.SKD_KeyData.Length.ToString();
+                pnlMainValue.Controls.Add(lblCell, 3, rowIdx);
 
-                lblCellDateTime = new Label() { TextAlign = ContentAlignment.MiddleLeft, Font = regularFont };
-                lblCellDateTime.Name = String.Format("lblVersionsCountCell{0}", rowIdx);
+                lblCell = new Label() { TextAlign = ContentAlignment.MiddleLeft, Font = regularFont };
+                lblCell.Name = String.Format("lblVersionsCountCell{0}", rowIdx);
                 foreach (ScoreKeyData keyData in scoreDataRecord.SKD_KeyData)
                 {
                     // Each version is shown as "version->item count", one per line, e.g. "A->40";
                     // entries with no version are skipped.
                     if (string.IsNullOrEmpty(keyData.SKH_KeyHeader.TKV_Version))
                         continue;
-                    lblCellDateTime.Text += keyData.SKH_KeyHeader.TKV_Version + "->" + keyData.SKH_KeyHeader.KIT_ItemCount + System.Environment.NewLine;
-                    lblCellDateTime.Height += 15;
+                    lblCell.Text += keyData.SKH_KeyHeader.TKV_Version + "->" + keyData.SKH_KeyHeader.KIT_ItemCount + System.Environment.NewLine;
+                    lblCell.Height += 15;
                 }
-                pnlMainValue.Controls.Add(lblCellDateTime, 4, rowIdx);
+                pnlMainValue.Controls.Add(lblCell, 4, rowIdx);
 
-                lblCellDateTime = new Label() { TextAlign = ContentAlignment.MiddleLeft, Font = regularFont };
-                lblCellDateTime.Name = String.Format("lblStudentsCountCell{0}", rowIdx);
-                lblCellDateTime.Text = scoreDataRecord.SSD_StudentData.Length.ToString();
-                pnlMainValue.Controls.Add(lblCellDateTime, 5, rowIdx);
+                lblCell = new Label() { TextAlign = ContentAlignment.MiddleLeft, Font = regularFont };
+                lblCell.Name = String.Format("lblStudentsCountCell{0}", rowIdx);
+                lblCell.Text = scoreDataRecord.SSD_StudentData.Length.ToString();
+                pnlMainValue.Controls.Add(lblCell, 5, rowIdx);
             }
             // Setting this after the grid is built fires cbxHeader_CheckedChanged, which checks
             // every row, so all tests start selected.
@@ -429,7 +429,7 @@ namespace EvveVan
         /// <summary>
         /// Event handler for the link for downloading Student/Class profile map
         /// </summary>
-        private void lblTestMap_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void lblStudentClass_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             fileSaveDialog.FileName = Settings.Default.ClassProfileMapFilename;
             if (fileSaveDialog.ShowDialog() == DialogResult.OK)
@@ -545,11 +545,11 @@ namespace EvveVan
 
                 FileInfo fileInfo = new FileInfo(_ScoreDataRecords[rowIdx].SourceFilePath);
 
-                String processError = ScoreDataExcelHelper.GenerateReports(saveFilePath, _ScoreDataRecords[rowIdx], assignDetail, false, fileInfo.Name);
+                String templateCopy = ScoreDataExcelHelper.GenerateReports(saveFilePath, _ScoreDataRecords[rowIdx], assignDetail, false, fileInfo.Name);
                 // A non-empty return from GenerateReports is collected and passed to
                 // CleanUpTemporaryFiles after the loop.
-                if (!string.IsNullOrWhiteSpace(processError))
-                    excelFilesToClean.Add(processError);
+                if (!string.IsNullOrWhiteSpace(templateCopy))
+                    excelFilesToClean.Add(templateCopy);
 
                 // Cleanup the temporary scratch files only after a generation insues - Important.
                 EvveVanUtility.CleanUpTestFiles(_ScoreDataRecords[rowIdx].SourceFilePath);
@@ -993,7 +993,7 @@ namespace EvveVan
             this.lblStudentClass.Text = "Class/Standards Profile";
             this.lblStudentClass.UseWaitCursor = true;
             this.lblStudentClass.VisitedLinkColor = System.Drawing.Color.FromArgb(51, 51, 51);
-            this.lblStudentClass.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblTestMap_LinkClicked);
+            this.lblStudentClass.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblStudentClass_LinkClicked);
             // 
             // lblSplitter2
             // 

@@ -15,21 +15,21 @@ namespace EvveVan
         /// must hold at least one student, since the row count, the item count and the resize all
         /// read studentScores[0].
         /// </summary>
-        private static void _UpdateItemAnalysisSheet(Application excelApp, Worksheet markQualityAnalysisSheet, ScoreStudentData[] studentScores, AssignmentDetail map, Worksheet dataDumpSheet, ScoreDataRecord record, Worksheet dump, double appVersion)
+        private static void _UpdateItemAnalysisSheet(Application excelApp, Worksheet itemAnalysisSheet, ScoreStudentData[] studentScores, AssignmentDetail map, Worksheet dataDumpSheet, ScoreDataRecord record, Worksheet dump, double appVersion)
         {
             LogWrite("UpdateItemAnalysisSheet");
 
-            ListObject itemAnalysisTable = markQualityAnalysisSheet.ListObjects[TABLE_ITEM_ANALYSIS];
+            ListObject itemAnalysisTable = itemAnalysisSheet.ListObjects[TABLE_ITEM_ANALYSIS];
             ListObject pointBiserialTable = dataDumpSheet.ListObjects[TABLE_POINT_BISERIAL];
 
             // The table is resized to one row per item in the key for the first student's test
             // version; the minus one is passed on the assumption that the table already has its
             // header or first body row. Every per-row loop below walks this table, so the item
             // count here sets how many rows are filled.
-            _ResizeTableRange(markQualityAnalysisSheet, itemAnalysisTable, _GetItemCountInKey(map.KeyVersionMap, studentScores[0].SSH_StudentDataHeader.STV_TestVersion) - 1);
+            _ResizeTableRange(itemAnalysisSheet, itemAnalysisTable, _GetItemCountInKey(map.KeyVersionMap, studentScores[0].SSH_StudentDataHeader.STV_TestVersion) - 1);
 
             // Title 
-            markQualityAnalysisSheet.get_Range("$B$5:$B$5", System.Reflection.Missing.Value).Value2 = map.MiscInfoMap[MISC_TEACHER];
+            itemAnalysisSheet.get_Range("$B$5:$B$5", System.Reflection.Missing.Value).Value2 = map.MiscInfoMap[MISC_TEACHER];
 
             string classPeriod = string.Empty;
 
@@ -47,13 +47,13 @@ namespace EvveVan
                 classPeriod += map.MiscInfoMap[MISC_PERIOD];
             }
 
-            markQualityAnalysisSheet.get_Range("$G$5:$G$5", System.Reflection.Missing.Value).Value2 = classPeriod;
+            itemAnalysisSheet.get_Range("$G$5:$G$5", System.Reflection.Missing.Value).Value2 = classPeriod;
 
-            markQualityAnalysisSheet.get_Range("$B$6:$B$6", System.Reflection.Missing.Value).Value2 = map.MiscInfoMap[MISC_TEST_NAME];
+            itemAnalysisSheet.get_Range("$B$6:$B$6", System.Reflection.Missing.Value).Value2 = map.MiscInfoMap[MISC_TEST_NAME];
 
             // B7 is linked to the data sheet by formula rather than copied, so it follows any
             // later change to RenvivikData!B11.
-            markQualityAnalysisSheet.get_Range("$B$7:$B$7", System.Reflection.Missing.Value).Formula = "=RenvivikData!B11";
+            itemAnalysisSheet.get_Range("$B$7:$B$7", System.Reflection.Missing.Value).Formula = "=RenvivikData!B11";
 
             // fill in item number and Formulas
             if (appVersion > 11)

@@ -104,9 +104,9 @@ namespace EvveVan
                     }
 
                     List<string> data = new List<string>();
-                    StudentDataHeader data1 = studentScores[idx++].SSH_StudentDataHeader;
+                    StudentDataHeader studentHeader = studentScores[idx++].SSH_StudentDataHeader;
 
-                    data.Add(data1.SIN_Id);
+                    data.Add(studentHeader.SIN_Id);
 
                     _SetRangeValue(row.Range, data);
                 }
@@ -133,11 +133,9 @@ namespace EvveVan
                 foreach (ScoreKeyData keyData in scoreKeyData)
                 {
                     Int32 markedItems = keyData.KID_KeyItemData.Length;
-                    // The counter names do not match their letters: itemLEqualCount counts "G",
-                    // and itemGEqualCount counts "L". The trailing comments give the real meaning.
-                    Int32 itemLEqualCount = 0; //GOOD
+                    Int32 itemGEqualCount = 0; //GOOD
                     Int32 itemMEqualCount = 0; //MARGINAL
-                    Int32 itemGEqualCount = 0; //LIGHT
+                    Int32 itemLEqualCount = 0; //LIGHT
 
                     // ListRows is 1-based in Excel interop, which is why rowIdx starts at 1 here
                     // and at 0 in the student loop that indexes the C# array.
@@ -152,20 +150,20 @@ namespace EvveVan
                         String mark = _CalculateMarkQuality(keyData.KID_KeyItemData[j].KOV_OmrValues);
 
                         if (mark == "G")
-                            itemLEqualCount++;
+                            itemGEqualCount++;
                         if (mark == "M")
                             itemMEqualCount++;
                         if (mark == "L")
-                            itemGEqualCount++;
+                            itemLEqualCount++;
                     }
 
                     data.Add(keyData.SKH_KeyHeader.TID_TestId);
                     data.Add("Key: " + keyData.SKH_KeyHeader.TKV_Version);
                     // Written in Light, Marginal, Good order to match columns 3 to 5 of the table,
                     // so each counter lands under the header its comment names.
-                    data.Add(itemGEqualCount.ToString()); //LIGHT
+                    data.Add(itemLEqualCount.ToString()); //LIGHT
                     data.Add(itemMEqualCount.ToString()); //MARGINAL
-                    data.Add(itemLEqualCount.ToString()); //GOOD
+                    data.Add(itemGEqualCount.ToString()); //GOOD
 
                     _SetRangeValue(row.Range, data);
                 }
@@ -181,27 +179,27 @@ namespace EvveVan
                     ScoreStudentData studentScore = studentScores[rowIdx];
 
                     Int32 markedItems = studentScore.SID_StudentItemData.Length;
-                    Int32 itemLEqualCount = 0; //GOOD
+                    Int32 itemGEqualCount = 0; //GOOD
                     Int32 itemMEqualCount = 0; //MARGINAL
-                    Int32 itemGEqualCount = 0; //LIGHT
+                    Int32 itemLEqualCount = 0; //LIGHT
 
                     for (int j = 0; j < markedItems; j++)
                     {
                         String mark = _CalculateMarkQuality(studentScore.SID_StudentItemData[j].SOV_ItemOmrValues);
 
                         if (mark == "G")
-                            itemLEqualCount++;
+                            itemGEqualCount++;
                         if (mark == "M")
                             itemMEqualCount++;
                         if (mark == "L")
-                            itemGEqualCount++;
+                            itemLEqualCount++;
                     }
 
                     data.Add(studentScore.SSH_StudentDataHeader.SIN_Id);
                     data.Add(_GetNameOfStudent(studentScore.SSH_StudentDataHeader.SIN_Id, map));
-                    data.Add(itemGEqualCount.ToString()); //LIGHT
+                    data.Add(itemLEqualCount.ToString()); //LIGHT
                     data.Add(itemMEqualCount.ToString()); //MARGINAL
-                    data.Add(itemLEqualCount.ToString()); //GOOD
+                    data.Add(itemGEqualCount.ToString()); //GOOD
 
                     _SetRangeValue(row.Range, data);
                     // Advanced only after a row is written, so rowIdx stays equal to the number of

@@ -10,7 +10,7 @@ namespace EvveVan
 
         #region Private
         /// <summary>
-        /// Update the NormalizedAnswersTable with the student score data.
+        /// Update the QuestionsTable with the key and the student answers from the NormalizedAnswersTable.
         /// </summary>
         /// <param name="curSheet">The current Excel sheet</param>
         /// <param name="studentScores">The students score data</param>
@@ -21,9 +21,9 @@ namespace EvveVan
         /// <param name="incorrect">Dictionary that holds Incorrect values</param>
         /// <param name="correct">Dictionary that holds correct values</param>
         /// <param name="dump">The sheet that holds the normalized answers table</param>
-        private static void _UpdateNormalizedAnswersTable2(Worksheet curSheet, ScoreStudentData[] studentScores, Dictionary<string, List<ItemInfo>> keyVersionData, ScoreKeyData[] scoreKeyData, AssignmentDetail map, Dictionary<string, int> missingValues, Dictionary<string, int> incorrect, Dictionary<string, int> correct, Worksheet dump)
+        private static void _UpdateQuestionsTableFromNormalizedAnswers(Worksheet curSheet, ScoreStudentData[] studentScores, Dictionary<string, List<ItemInfo>> keyVersionData, ScoreKeyData[] scoreKeyData, AssignmentDetail map, Dictionary<string, int> missingValues, Dictionary<string, int> incorrect, Dictionary<string, int> correct, Worksheet dump)
         {
-            LogWrite("_UpdateNormalizedAnswersTable2");
+            LogWrite("_UpdateQuestionsTableFromNormalizedAnswers");
             ListObject oNormalizedAnswerstbl = dump.ListObjects[TABLE_NORMALIZED_ANSWERS];
             ListObject oQuestionstbl = curSheet.ListObjects[TABLE_QUESTIONS];
             Dictionary<string, string> dictExcelMarks = new Dictionary<string, string>();
@@ -114,7 +114,7 @@ namespace EvveVan
             Dictionary<string, int> incorrect,
             Dictionary<string, int> correct)
         {
-            LogWrite("_UpdateNormalizedAnswersTable2");
+            LogWrite("_UpdateStudentScoreInQuestionsTable");
             ListObject oQuestionstbl = curSheet.ListObjects[TABLE_QUESTIONS];
 
             // Assumes studentScores holds at least one entry; an empty array throws on index 0.

@@ -370,7 +370,7 @@ namespace EvveVan
 
             if (appVersion <= 11.0)
             {
-                _UpdateNormalizedAnswersTable2(classResultsSheet, studentScores, map.KeyVersionMap,
+                _UpdateQuestionsTableFromNormalizedAnswers(classResultsSheet, studentScores, map.KeyVersionMap,
                     scoreKeyData, map, missingDIctionary, incorrectDIctionary, missingIncorrectDictionary,
                     dumpSheet);
             }

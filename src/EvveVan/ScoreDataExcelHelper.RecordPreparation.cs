@@ -207,15 +207,15 @@ namespace EvveVan
             {
                 // Groups keys by layout, item count and subjective score joined by a colon, e.g.
                 // 20 items and score 5 give "20:5".
-                string keyS = key.SKH_KeyHeader.KIT_ItemCount + ":" + key.SKH_KeyHeader.KSS_SubjectiveScore;
-                if (!keySplitMap.ContainsKey(keyS))
-                    keySplitMap.Add(keyS, new List<ScoreKeyData>());
-                keySplitMap[keyS].Add(key);
+                string layoutKey = key.SKH_KeyHeader.KIT_ItemCount + ":" + key.SKH_KeyHeader.KSS_SubjectiveScore;
+                if (!keySplitMap.ContainsKey(layoutKey))
+                    keySplitMap.Add(layoutKey, new List<ScoreKeyData>());
+                keySplitMap[layoutKey].Add(key);
 
                 // Each group gets a student list even when no student matches, so the lookup when
                 // building records always finds it.
-                if (!studentSplitMap.ContainsKey(keyS))
-                    studentSplitMap.Add(keyS, new List<ScoreStudentData>());
+                if (!studentSplitMap.ContainsKey(layoutKey))
+                    studentSplitMap.Add(layoutKey, new List<ScoreStudentData>());
 
                 // Versions are compared after trimming; a student whose version matches no key
                 // lands in no returned record.
@@ -223,7 +223,7 @@ namespace EvveVan
                 {
                     string studentVersion = student.SSH_StudentDataHeader.STV_TestVersion.Trim();
                     if (studentVersion == key.SKH_KeyHeader.TKV_Version.Trim())
-                        studentSplitMap[keyS].Add(student);
+                        studentSplitMap[layoutKey].Add(student);
                 }
             }
 

@@ -17,26 +17,26 @@ namespace EvveVan
 		static double _GetStandardDeviation(List<double> doubleList)
 		{
 			double average = doubleList.Average();
-			double sumOfSquaresOfDifferences = 0;
-			double sd;
+			double sumOfSquares = 0;
+			double meanOfSquares;
 			
 			foreach (double val in doubleList)
 			{
 				double squre = (double)val;
-				sumOfSquaresOfDifferences += squre * squre;
+				sumOfSquares += squre * squre;
 			}
 
 			// Divides by Count, not Count − 1, so this is the population form the point-biserial
 			// formula below expects.
-			sd = sumOfSquaresOfDifferences / doubleList.Count;
-			return Math.Sqrt(sd - average * average);
+			meanOfSquares = sumOfSquares / doubleList.Count;
+			return Math.Sqrt(meanOfSquares - average * average);
 		}
 
-		static void _UpdateBiserialTable(Microsoft.Office.Interop.Excel.Application excelApp, Worksheet classResultsSheet, ScoreStudentData[] studentScores, AssignmentDetail map, double appVersion)
+		static void _UpdateBiserialTable(Microsoft.Office.Interop.Excel.Application excelApp, Worksheet dataDumpSheet, ScoreStudentData[] studentScores, AssignmentDetail map, double appVersion)
 		{
 			LogWrite("UpdateBiserialTable");
-			ListObject pointBiserialTable = classResultsSheet.ListObjects[TABLE_POINT_BISERIAL];
-			ListObject questionScoreTable = classResultsSheet.ListObjects[TABLE_QUESTION_SCORE];
+			ListObject pointBiserialTable = dataDumpSheet.ListObjects[TABLE_POINT_BISERIAL];
+			ListObject questionScoreTable = dataDumpSheet.ListObjects[TABLE_QUESTION_SCORE];
 
 			int studentCount = studentScores.Length;
 			// The item count comes from the first student's test version; all students are assumed
@@ -44,10 +44,10 @@ namespace EvveVan
 			int itemCount = _GetItemCountInKey(map.KeyVersionMap, studentScores[0].SSH_StudentDataHeader.STV_TestVersion);
 			// Width is set to one column per student before rows are sized to the item count, so
 			// both loops below have a cell for every student and item.
-			_ResizeTableRangeByColumn(classResultsSheet, pointBiserialTable, studentCount - 1);
+			_ResizeTableRangeByColumn(dataDumpSheet, pointBiserialTable, studentCount - 1);
 			pointBiserialTable.Range.ColumnWidth = 5.43;
-			_ResizeTableRange(classResultsSheet, pointBiserialTable, itemCount);
-			_ResizeTableRange(classResultsSheet, questionScoreTable, itemCount);
+			_ResizeTableRange(dataDumpSheet, pointBiserialTable, itemCount);
+			_ResizeTableRange(dataDumpSheet, questionScoreTable, itemCount);
 
 			List<string> studentInfo = new List<string>();
 			foreach (ScoreStudentData studentScore in studentScores)

@@ -112,18 +112,18 @@ namespace EvveVan
                     continue;
 
                 //Checks Files with some specific type, obtained from the settings
-                string[] drives = System.IO.Directory.GetFiles(
+                string[] testFiles = System.IO.Directory.GetFiles(
                                                 Path.Combine(removableDisk, Properties.Settings.Default.TestFileDrivePath),
                                                 "*." + Properties.Settings.Default.TestFileExtn);
 
                 #region Processing test files
 
-                if (drives.Length > 0)
+                if (testFiles.Length > 0)
                 {
                     // File.Copy with overwrite false throws IOException if the target appears
                     // between the File.Exists check and the copy. That exception is not caught
                     // here.
-                    foreach (string sFile in drives)
+                    foreach (string sFile in testFiles)
                     {
                         //Target path
                         string targetPath = EvveVanSettings.TestFilePath
@@ -290,18 +290,18 @@ namespace EvveVan
                 return;
 
             //Checks Files with some specific type, obtained from the settings
-            string[] drives = System.IO.Directory.GetFiles(
+            string[] testFiles = System.IO.Directory.GetFiles(
                                             Path.Combine(e.Drive, Properties.Settings.Default.TestFileDrivePath),
                                             "*." + Properties.Settings.Default.TestFileExtn);
 
             #region Processing test files
 
             //if any files exists, processing it
-            if (drives.Length > 0)
+            if (testFiles.Length > 0)
             {
                 // This is the same copy rule as in _NewDiskCheck, but limited to the drive that
                 // just arrived.
-                foreach (string sFile in drives)
+                foreach (string sFile in testFiles)
                 {
                     //Target path
                     string targetPath = EvveVanSettings.TestFilePath
