@@ -41,14 +41,6 @@ namespace EvveVan
         private static Dictionary <string, string>        _SheetToTablesMap;
         #endregion
 
-        #region Private Members
-        private static List <string>    _StudentLists           = new List<string>();
-        private static List <string>    _LinkedStandards        = new List<string>();
-        private static List <string>    _Standards              = new List<string>();
-        private static List <string>    _StudentIdList          = new List<string>();
-        private static List <string>    _TestVersionsList       = new List<string>();
-        #endregion
-
         #region Constructors
         /// <summary>
         /// Fills the sheet lists and lookup maps once, before any member is used. Each profile
@@ -225,7 +217,6 @@ namespace EvveVan
             }
 
             //Ensure set of ids from the test results file are a subset of ids from the profile.
-            var totalStudents = record.SSD_StudentData.Length;
             // IDs that appear in the scan results but not in the profile are added with only an
             // Id, so every scanned student has an entry. Results IDs are trimmed to match the
             // trimmed profile IDs.
@@ -268,7 +259,6 @@ namespace EvveVan
             // any locale. Sorting through the Sort object is only done when the version is above
             // 11.
             double version = Double.Parse(excelApp.Version, System.Globalization.CultureInfo.InvariantCulture);
-            var keyVersionToItemCountMap = new Dictionary<string, int>();
             ListObject keyVersionsTable = curSheet.ListObjects[TABLE_KEY_VERSIONS];
             int totalkeys = record.SKD_KeyData.ToList().Count;
             // A single key has no alternate question orders, so KeyVersionMap is left as it is.
@@ -656,7 +646,7 @@ namespace EvveVan
             List<string> validColumns = _SheetToColumnsMap[sheetName];
             if (sheetName == WRKSHT_MISC)
             {
-                var nameColumn = (ListColumn)tableObj.ListColumns[1];
+                var nameColumn = tableObj.ListColumns[1];
                 // Only the first column is checked on the Name sheet, because the second column's
                 // header holds the test name itself.
                 if (nameColumn.Name != COLUMNS_MISC[0])
@@ -666,12 +656,7 @@ namespace EvveVan
 
             foreach (ListColumn listColumn in tableObj.ListColumns)
             {
-                var range = listColumn.Range;
-                string columnName = _Trim(Convert.ToString(range.Cells[1, 1].Value2));
-
-                // The checked name comes from ListColumn.Name, which replaces the cell text read
-                // just above.
-                columnName = listColumn.Name;
+                string columnName = listColumn.Name;
                 // Extra columns are rejected. A missing column is not detected, because only the
                 // columns present are checked.
                 if (!validColumns.Contains(columnName))

@@ -510,7 +510,6 @@ namespace EvveVan
 
                 FileUploadCell fupForTest = (FileUploadCell)pnlMainValue.GetControlFromPosition(6, rowIdx);
                 FileUploadCell fupForStudent = (FileUploadCell)pnlMainValue.GetControlFromPosition(7, rowIdx);
-                String uploadFileName = ((Label)pnlMainValue.GetControlFromPosition(1, rowIdx)).Text;
 
                 if (ScoreDataExcelHelper.CancellationPending)
                 {
@@ -691,9 +690,6 @@ namespace EvveVan
 
                 if (!chbForRow.Checked)
                     continue;
-
-                FileUploadCell fupForTest = (FileUploadCell)pnlMainValue.GetControlFromPosition(6, rowIdx);
-                FileUploadCell fupForStudent = (FileUploadCell)pnlMainValue.GetControlFromPosition(7, rowIdx);
 
                 // studentIdList is reset for each row, so duplicates are found within one test's
                 // students. Each duplicate ID is added to _DuplicateStudIdList only once.

@@ -28,9 +28,6 @@ namespace EvveVan
                 // make sure table is empty
                 Debug.Assert(table.ListRows.Count == 0);
 
-                int numberOfItems = 0;
-                numberOfItems = itemStandardsData.ToList().Count;
-
                 // resize table range
                 _ResizeTableRange(curSheet, table, numberOfQuestions);
 
@@ -81,7 +78,6 @@ namespace EvveVan
             {
                 ScoreStudentData[] allStudentData = record.SSD_StudentData;
                 List<string> studentIds = new List<string>();
-                List<string> studentScores = new List<string>();
 
                 foreach (ScoreStudentData ssd in allStudentData)
                     studentIds.Add(ssd.SSH_StudentDataHeader.SIN_Id);
@@ -95,11 +91,8 @@ namespace EvveVan
 
                 int x = 0;
                 int y = 0;
-                double ddPointBiserial = 0;
 
                 Dictionary<int, int> questionNumberCorrectCount = new Dictionary<int, int>();
-
-                Dictionary<string, int> itemId = new Dictionary<string, int>();
 
                 Dictionary<int, double> meanScoreCorrectPerQuestionWise = new Dictionary<int, double>();
                 Dictionary<int, double> meanScoreIncorrectPerQuestionWise = new Dictionary<int, double>();
@@ -110,7 +103,6 @@ namespace EvveVan
                 Dictionary<int, int> questionwiseOmitCount = new Dictionary<int, int>();
                 Dictionary<int, int> questionwiseMultipleMarksCount = new Dictionary<int, int>();
 
-                Dictionary<int, int> questionwiseCorrectScore = new Dictionary<int, int>();
                 Dictionary<int, int> questionwiseInCorrectScore = new Dictionary<int, int>();
 
                 Dictionary<int, int> itemScoreCountEquity = new Dictionary<int, int>();
@@ -211,7 +203,7 @@ namespace EvveVan
 
                     // Share of students who answered this question correctly; the divisor is every
                     // student, so omits and multiple marks count as not correct.
-                    double proportionCorrect = (((double)questionNumberCorrectCount[x - 1]) / ((double)allStudentData.Length));
+                    double proportionCorrect = (double)questionNumberCorrectCount[x - 1] / allStudentData.Length;
                     double proportionIncorrect = 1 - proportionCorrect;
                     double pointSerial = 0.0;
                     // Point-biserial: sqrt(p*q) * (mean score of those correct - mean score of
@@ -224,17 +216,12 @@ namespace EvveVan
                     // without binary noise.
                     pointSerial = (double)Math.Round((decimal)pointSerial, 2);
                     pointSerialArray.Add(pointSerial);
-                    // This array is built but never written anywhere.
-                    string[] questionWiseAnalysis = new string[] { x.ToString(), meanScoreCorrectPerQuestionWise[x - 1].ToString(), meanScoreIncorrectPerQuestionWise[x - 1].ToString(), proportionCorrect.ToString(), proportionIncorrect.ToString(), pointSerial.ToString(), questionNumberCorrectCount[x - 1].ToString(), "Q" + x.ToString() };
                 }
 
                 ListObject table = curSheet.ListObjects[TABLE_ITEM_STANDARDS];
 
                 // make sure table is empty
                 Debug.Assert(table.ListRows.Count == 0);
-
-                int numberOfItems = 0;
-                numberOfItems = itemStandardsData.ToList().Count;
 
                 // resize table range
                 _ResizeTableRange(curSheet, table, numberOfQuestions);
@@ -426,7 +413,7 @@ namespace EvveVan
         {
             // Ratio of total score to maximum, 0..1; e.g. 42/50 = 0.84. A maximumMarks of 0 yields
             // infinity or NaN, which matches no breakpoint.
-            double calculatedGrade = (double)int.Parse(student.SSH_StudentDataHeader.STS_TotalScore) / (double)maximumMarks;
+            double calculatedGrade = (double)int.Parse(student.SSH_StudentDataHeader.STS_TotalScore) / maximumMarks;
 
             foreach (var br in map.GradingScaleBreakpoints)
             {
@@ -441,7 +428,7 @@ namespace EvveVan
 
         static string _GetStudentPercentScore(ScoreStudentData student, int maximumMarks)
         {
-            return ((double)int.Parse(student.SSH_StudentDataHeader.STS_TotalScore) / (double)maximumMarks).ToString();
+            return ((double)int.Parse(student.SSH_StudentDataHeader.STS_TotalScore) / maximumMarks).ToString();
         }
 
         static string _GetStudentTotalScore(ScoreStudentData student)
@@ -494,7 +481,7 @@ namespace EvveVan
             // Rows are ordered by student id before filling; the older path later re-sorts by test
             // number.
             var sortedResult = studentScores.OrderBy(student => student.SSH_StudentDataHeader.SIN_Id);
-            studentScores = sortedResult.Cast<ScoreStudentData>().ToArray();
+            studentScores = sortedResult.ToArray();
 
             table.ListColumns[1].Range.NumberFormat = "0";
 

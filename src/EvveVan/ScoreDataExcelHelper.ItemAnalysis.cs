@@ -119,7 +119,6 @@ namespace EvveVan
                 itemAnalysisTable.ListColumns[4].Name = "Correct Answer";
 
                 List<string> studentIdList = new List<string>();
-                List<string> studentNameList = new List<string>();
 
                 foreach (ScoreStudentData studentScore in studentScores)
                 {
@@ -140,7 +139,6 @@ namespace EvveVan
                 int rowIndex = 0;
                 int colIndex = 0;
                 Dictionary<int, int> numCorrectAnswerList = new Dictionary<int, int>();
-                Dictionary<string, int> thereValid = new Dictionary<string, int>();
                 Dictionary<int, double> numCorrectAnswerScoreTotalList = new Dictionary<int, double>();
                 Dictionary<int, double> numIncorrectAnswerScoreTotalList = new Dictionary<int, double>();
                 Dictionary<int, int> numCorrectAnswerScoreTotalCountList = new Dictionary<int, int>();
@@ -290,17 +288,6 @@ namespace EvveVan
                     pointBiserial = Convert.ToDouble(Math.Round(Convert.ToDecimal(pointBiserial), 2));
 
                     pointBiserialRowValue.Add(pointBiserial);
-                    string[] tableRowValue = new string[] { rowIndex.ToString(),
-                        numCorrectAnswerScoreTotalList[rowIndex - 1].ToString(),
-                        numIncorrectAnswerScoreTotalList[rowIndex - 1].ToString(),
-                        countProportion.ToString(),
-                        countProportionComplement.ToString(),
-                        pointBiserial.ToString(),
-                        numCorrectAnswerList[rowIndex - 1].ToString(),
-                        "Q" + rowIndex.ToString()
-                    };
-
-                    List<string> array = new List<string>(tableRowValue);
                 }
 
                 // Calculate % Correct
@@ -416,7 +403,6 @@ namespace EvveVan
                     if (colon == -1)
                         continue;
 
-                    string rowKey = val.Key.Substring(0, colon);
                     string rowKeyIndex = val.Key.Substring(colon + 1);
                     int rowRealIndex = int.Parse(rowKeyIndex);
                     string rowValue = val.Value;
@@ -480,7 +466,6 @@ namespace EvveVan
                 ListRow bodyRow = pointBiserialTable.ListRows[1];
 
                 List<string> studentIdList = new List<string>();
-                List<string> studentNameList = new List<string>();
 
                 foreach (ScoreStudentData studentScore in studentScores)
                 {
@@ -498,7 +483,6 @@ namespace EvveVan
                 int rowIndex = 0;
                 int colIndex = 0;
                 Dictionary<int, int> numCorrectAnswerList = new Dictionary<int, int>();
-                Dictionary<string, int> thereValid = new Dictionary<string, int>();
                 Dictionary<int, double> numCorrectAnswerScoreTotalList = new Dictionary<int, double>();
                 Dictionary<int, double> numIncorrectAnswerScoreTotalList = new Dictionary<int, double>();
                 Dictionary<int, int> numCorrectAnswerScoreTotalCountList = new Dictionary<int, int>();
@@ -633,17 +617,6 @@ namespace EvveVan
                     pointBiserial = Convert.ToDouble(Math.Round(Convert.ToDecimal(pointBiserial), 2));
 
                     pointBiserialRowValue.Add(pointBiserial);
-                    string[] tableRowValue = new string[] { rowIndex.ToString(),
-                        numCorrectAnswerScoreTotalList[rowIndex - 1].ToString(),
-                        numIncorrectAnswerScoreTotalList[rowIndex - 1].ToString(),
-                        countProportion.ToString(),
-                        countProportionComplement.ToString(),
-                        pointBiserial.ToString(),
-                        numCorrectAnswerList[rowIndex - 1].ToString(),
-                        "Q" + rowIndex.ToString()
-                    };
-
-                    List<string> array = new List<string>(tableRowValue);
                 }
 
                 // Calculate % Correct
@@ -744,7 +717,6 @@ namespace EvveVan
                     if (colon == -1)
                         continue;
 
-                    string rowKey = val.Key.Substring(0, colon);
                     string rowKeyIndex = val.Key.Substring(colon + 1);
                     int rowRealIndex = int.Parse(rowKeyIndex);
                     string rowValue = val.Value;

@@ -94,7 +94,7 @@ namespace EvveVan
                     // Count for Point Biserial value
                     if (!qAVGDict.ContainsKey(qCounter))
                     {
-                        qAVGDict.Add(qCounter, (double)qBiSerial);
+                        qAVGDict.Add(qCounter, qBiSerial);
                         if (qBiSerial != 0)
                             qScoreDict.Add(qCounter, 1);
                         else
@@ -108,7 +108,7 @@ namespace EvveVan
                     }
                     if (!qMiDict.ContainsKey(qCounter))
                     {
-                        qMiDict.Add(qCounter, (double)qBiSum);
+                        qMiDict.Add(qCounter, qBiSum);
                         if (qResult != ItemEvaluationResult.Correct)
                             qMiCountDict.Add(qCounter, 1);
                         else
@@ -126,7 +126,6 @@ namespace EvveVan
             }
 
             qCounter = 1;
-            string[] pbNames;
             while (qCounter <= studentScores[0].SID_StudentItemDataList.Count)
             {
                 if (qScoreDict[qCounter - 1] != 0)
@@ -136,7 +135,7 @@ namespace EvveVan
 
                 // pp is the share of students answering correctly, and pq is the share who did
                 // not.
-                double pp = (double)qCorrectDict[qCounter - 1] / (double)studentScores.Length;
+                double pp = (double)qCorrectDict[qCounter - 1] / studentScores.Length;
                 double pq = 1 - pp;
                 double pointBiserial = 0.0;
                 // Point biserial is (mean score of correct minus mean of the rest) / standard
@@ -147,16 +146,11 @@ namespace EvveVan
                 // Math.Round on a decimal rounds to even at the midpoint, so 0.125 becomes 0.12.
                 pointBiserial = (double)Math.Round((decimal)pointBiserial, 2);
                 pbArray.Add(pointBiserial);
-                pbNames = new string[8] { qCounter.ToString(), qAVGDict[qCounter - 1].ToString(), qMiDict[qCounter - 1].ToString(),
-                                          pp.ToString(), pq.ToString(), pointBiserial.ToString(), qCorrectDict[qCounter - 1].ToString(),
-                                          "Q" + qCounter.ToString() };
-                List<string> dataS = new List<string>(pbNames);
                 qCounter++;
             }
 
             // get Normalized sheet table.
             qCounter = 0;
-            int stuCounter = studentScores.Length;
             List<string> key = new List<string>();
 
             foreach (KeyItemData item in record.SKD_KeyData[0].KID_KeyItemData)
@@ -168,12 +162,12 @@ namespace EvveVan
             Dictionary<int, int> qMissingDict = new Dictionary<int, int>();
             Dictionary<string, string> idDict = new Dictionary<string, string>();
             Dictionary<string, string> idDictCopy = new Dictionary<string, string>();
-            Excel.ListObject ntable = (Excel.ListObject)dumpSheet.ListObjects[TABLE_NORMALIZED_ANSWERS];
+            Excel.ListObject ntable = dumpSheet.ListObjects[TABLE_NORMALIZED_ANSWERS];
             // Rows before the first id starting with "KEY" are student rows, and the loop stops at
             // that row. The first row seen for an id wins, and later duplicates are ignored.
             foreach (Excel.ListRow nrow in ntable.ListRows)
             {
-                Excel.Range range = (Excel.Range)nrow.Range;
+                Excel.Range range = nrow.Range;
                 string id = Convert.ToString(range.Cells[1, 1].Value2);
                 if (id.StartsWith("KEY"))
                 {
@@ -185,7 +179,7 @@ namespace EvveVan
             }
             foreach (Excel.ListRow nrow in ntable.ListRows)
             {
-                Excel.Range range = (Excel.Range)nrow.Range;
+                Excel.Range range = nrow.Range;
                 string id = Convert.ToString(range.Cells[1, 1].Value2);
                 if (id.StartsWith("KEY"))
                 {
@@ -272,7 +266,6 @@ namespace EvveVan
                 int separator = copykvp.Key.IndexOf(":");
                 if (separator == -1)
                     continue;
-                string studentID = copykvp.Key.Substring(0, separator);
                 string question = copykvp.Key.Substring(separator + 1);
                 // The question part must parse as an integer in 1..n, or int.Parse or the
                 // dictionary lookup throws.
@@ -297,7 +290,7 @@ namespace EvveVan
             }
 
             // Insert data into questions table in Class Results sheet.
-            Excel.ListObject qtable = (Excel.ListObject)classResultsSheet.ListObjects[TABLE_QUESTIONS];
+            Excel.ListObject qtable = classResultsSheet.ListObjects[TABLE_QUESTIONS];
             Dictionary<string, int> missingDIctionary = new Dictionary<string, int>();
             Dictionary<string, int> incorrectDIctionary = new Dictionary<string, int>();
             Dictionary<string, int> missingIncorrectDictionary = new Dictionary<string, int>();
@@ -328,7 +321,6 @@ namespace EvveVan
             // row to the first data row. Example: "14:" becomes "15".
             list2[1] = ((int.Parse(list2[1].Replace(":", string.Empty))) + 1).ToString();
             list1[1] = ((int.Parse(list1[1].Replace(":", string.Empty))) + 1).ToString();
-            string range1 = list2[0] + ((int.Parse(list2[1].Replace(":", string.Empty))) + 1).ToString();
             qCounter = 1;
             while (qCounter <= r.Count)
             {           
@@ -359,7 +351,6 @@ namespace EvveVan
             // Total correct counts go two rows below the table's last row, starting at its first
             // column.
             string row = ((int.Parse(list4[3]) + 2)).ToString();
-            string intCol = ((int.Parse(list4[3]) - 1)).ToString();
             qCounter = 0;
             while (qCounter < studentScores[0].SID_StudentItemData.Length) // Rows
             {

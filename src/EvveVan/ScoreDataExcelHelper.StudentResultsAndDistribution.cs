@@ -22,8 +22,7 @@ namespace EvveVan
 			
 			foreach (double val in doubleList)
 			{
-				double squre = (double)val;
-				sumOfSquares += squre * squre;
+				sumOfSquares += val * val;
 			}
 
 			// Divides by Count, not Count − 1, so this is the population form the point-biserial
@@ -332,7 +331,7 @@ namespace EvveVan
 			{
 				// Both bounds are inclusive, so a score equal to a shared boundary is counted in
 				// both adjacent bands.
-				if ((decimal)int.Parse(student.SSH_StudentDataHeader.STS_TotalScore) >= lowerScore && (decimal)int.Parse(student.SSH_StudentDataHeader.STS_TotalScore) <= upperScore)
+				if (int.Parse(student.SSH_StudentDataHeader.STS_TotalScore) >= lowerScore && int.Parse(student.SSH_StudentDataHeader.STS_TotalScore) <= upperScore)
 					count++;
 			}
 

@@ -276,7 +276,6 @@ namespace EvveVan
                         rightHandRange.Value2 = header.SCN_ScannerSerialNumber;
                         break;
                     case "SDT_SessionDate":
-                        DateTime datetimeOfScan = DateTime.MinValue;
                         string dateTimeString = header.SDT_SessionDate + header.STM_SessionTime;
                         string result = "[Invalid Date]";
 
@@ -287,10 +286,7 @@ namespace EvveVan
                         {
                             string month = dateTimeString.Substring(0, 2); dateTimeString = dateTimeString.Substring(2);
                             string day = dateTimeString.Substring(0, 2); dateTimeString = dateTimeString.Substring(2);
-                            string year = dateTimeString.Substring(0, 4); dateTimeString = dateTimeString.Substring(4);
-                            string hour = dateTimeString.Substring(0, 2); dateTimeString = dateTimeString.Substring(2);
-                            string minute = dateTimeString.Substring(0, 2); dateTimeString = dateTimeString.Substring(2);
-                            string second = dateTimeString.Substring(0, 2); dateTimeString = dateTimeString.Substring(2);
+                            string year = dateTimeString.Substring(0, 4);
 
                             result = month + "/" + day + "/" + year;
                         }
@@ -347,7 +343,7 @@ namespace EvveVan
             int counter = 0;
             do
             {
-                table.Resize(((_Worksheet)curSheet).get_Range(oldHeaderRangeAddress, Missing.Value));
+                table.Resize(curSheet.get_Range(oldHeaderRangeAddress, Missing.Value));
             }
             while ((oldHeaderRangeAddress != table.Range.get_Address(Missing.Value, Missing.Value, saveReferenceStyle, Missing.Value, Missing.Value))
                     && counter++ < 5);
@@ -372,7 +368,7 @@ namespace EvveVan
             int counter = 0;
             do
             {
-                table.Resize(((_Worksheet)curSheet).get_Range(address, Missing.Value));
+                table.Resize(curSheet.get_Range(address, Missing.Value));
             }
             while ((address != table.Range.get_Address(Missing.Value, Missing.Value, saveReferenceStyle, Missing.Value, Missing.Value))
                     && counter++ < 5);
@@ -598,13 +594,11 @@ namespace EvveVan
             }
             while (teacherHeaderTable.ListRows.Count < keyData.Length);
 
-            int itemCount = _GetItemCountOfAllKeys(keyData);
             int rowCount = 1;
             for (int i = 0; i < keyData.Length; i++)
             {
                 List<String> values = new List<string>();
                 ListRow row = teacherHeaderTable.ListRows[rowCount++];
-                Range range = row.Range;
                 ScoreKeyHeader skh = keyData[i].SKH_KeyHeader;
                 values.Add(skh.TID_TestId);
                 values.Add("");

@@ -25,7 +25,6 @@ namespace EvveVan
         private System.Windows.Forms.Timer usbTicker;
         private DashBoard _DashBoardFormInstance;
         private static object _Sync = new object();
-        private List<String> processedTestFiles = new List<string>();
         private System.Windows.Forms.ToolStripMenuItem openToolStripMenuItem;
 
         #region Contructor
