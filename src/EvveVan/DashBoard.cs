@@ -723,7 +723,7 @@ namespace EvveVan
         #region Private Event Handlers
         private void bgWorkerLoad_DoWork(object sender, DoWorkEventArgs e)
         {
-            _ScoreDataRecords = EvveVanUtility.ReadAssignmentInfofromTestFiles();
+            _ScoreDataRecords = EvveVanUtility.ReadScoreDataFromTestFiles();
         }
 
         private void bgWorkerLoad_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

@@ -111,8 +111,8 @@ namespace EvveVan
             return fileName;
         }
 
-        //Extracts the Datapoints from the test file and stores information having current sourcefile in a list of DataPoint object.
-        public static List<ScoreDataRecord> ReadAssignmentInfofromTestFiles()
+        //Reads each test file in the test folder through the converter into a score data record that keeps the file's path.
+        public static List<ScoreDataRecord> ReadScoreDataFromTestFiles()
         {
             List<ScoreDataRecord> retValue = new List<ScoreDataRecord>();
             //Get all valid test files in the test file path and process the test file to extract datapoints

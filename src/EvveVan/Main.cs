@@ -646,7 +646,7 @@ namespace EvveVan
         private void bgworkerLoad_DoWork(object sender, DoWorkEventArgs e)
         {
             // Reads every test file found; the grid is built only after this finishes.
-            _ScoreDataRecords = EvveVanUtility.ReadAssignmentInfofromTestFiles();
+            _ScoreDataRecords = EvveVanUtility.ReadScoreDataFromTestFiles();
         }
 
         /// <summary>

@@ -472,19 +472,15 @@ namespace EvveVan
 	[XmlType("SID")]
 	public class StudentItemData
 	{
-		private string  strSV;
+		private string  strSVM;
 		private string  strSOV;
 		private ItemEvaluationResult enSIE;
 
-		/// <summary>
-		/// The field name differs from the SVM attribute; go by the attribute name when matching
-		/// XML.
-		/// </summary>
 		[XmlAttribute("SVM")]
 		public string SVM_ItemValidAnswerMarks
 		{
-			get { return this.strSV; }
-			set { this.strSV = value; }
+			get { return this.strSVM; }
+			set { this.strSVM = value; }
 		}
 
 		[XmlAttribute("SOV")]

@@ -44,7 +44,7 @@ namespace EvveVan
                 // matching file on an attached drive counts as new at this point.
                 _NewDiskCheck();
 
-                _ShowMainForm(true);
+                _ShowDashBoard(true);
             }
 
             // Initialize DrieDetector Class
@@ -83,7 +83,7 @@ namespace EvveVan
 
             //finally some new files to read
             if (_NewDiskCheck())
-                _ShowMainForm(true);
+                _ShowDashBoard(true);
         }
         #endregion Implementation
 
@@ -154,9 +154,9 @@ namespace EvveVan
         #region Utilitiy methods
 
         /// <summary>
-        /// Closes the main form
+        /// Closes the dashboard
         /// </summary>
-        private void _CloseMainForm()
+        private void _CloseDashBoard()
         {
             // The first check avoids taking the lock when there is nothing to dispose. The check
             // inside the lock repeats it, because the instance may change between the two.
@@ -169,19 +169,19 @@ namespace EvveVan
                 }
             }
 
-            // This is cleared even when the form was already disposed, so _ShowMainForm always
+            // This is cleared even when the form was already disposed, so _ShowDashBoard always
             // builds a fresh dashboard afterwards.
             _DashBoardFormInstance = null;
         }
 
         /// <summary>
-        /// Shows the main form
+        /// Shows the dashboard
         /// </summary>
-        private void _ShowMainForm(bool createNewInstance)
+        private void _ShowDashBoard(bool createNewInstance)
         {
             //We want to create a new instance?
             if (createNewInstance)
-                _CloseMainForm();
+                _CloseDashBoard();
 
             //We are closing all the other forms (except DetectorForm, UsbReader and the dashboard kept for reuse)
             ArrayList aForms = new ArrayList(Application.OpenForms);
@@ -202,7 +202,7 @@ namespace EvveVan
             {
 
                 _DashBoardFormInstance = new DashBoard();
-                _DashBoardFormInstance.FormClosed += new FormClosedEventHandler(_MainFormInstance_FormClosed);
+                _DashBoardFormInstance.FormClosed += new FormClosedEventHandler(_DashBoardFormInstance_FormClosed);
             }
 
             _DashBoardFormInstance.Show();
@@ -218,9 +218,9 @@ namespace EvveVan
         /// Closing the dashboard by the user disposes it and clears the field, so the next request
         /// creates a new one.
         /// </summary>
-        private void _MainFormInstance_FormClosed(object sender, FormClosedEventArgs e)
+        private void _DashBoardFormInstance_FormClosed(object sender, FormClosedEventArgs e)
         {
-            _CloseMainForm();
+            _CloseDashBoard();
         }
 
         #endregion Form Closed events
@@ -267,7 +267,7 @@ namespace EvveVan
             _NewDiskCheck();
             // Passing false keeps an open dashboard instead of recreating it. Other forms are
             // still closed.
-            _ShowMainForm(false);
+            _ShowDashBoard(false);
         }
 
         #endregion Notify icon
@@ -321,7 +321,7 @@ namespace EvveVan
 
             //finally some new files to read
             if (_isNewFileRead)
-                _ShowMainForm(true);
+                _ShowDashBoard(true);
         }
 
         private void OnDriveRemoved(object sender, DriveDetectorEventArgs e)
@@ -358,7 +358,7 @@ namespace EvveVan
         {
             _NewDiskCheck();
             // Passing true recreates the dashboard even when no new files were copied.
-            _ShowMainForm(true);
+            _ShowDashBoard(true);
         }
         #endregion Controlling the application
 

@@ -82,7 +82,7 @@ namespace EvveVan.Tests
         {
             _PutSample(_TestFolder);
             ScoreDataRecord record = null;
-            AsTheProgram.Run(() => record = Assert.Single(EvveVanUtility.ReadAssignmentInfofromTestFiles()));
+            AsTheProgram.Run(() => record = Assert.Single(EvveVanUtility.ReadScoreDataFromTestFiles()));
 
             Assert.Equal(new[] { "A", "B" }, record.SKD_KeyData.Select(k => k.SKH_KeyHeader.TKV_Version));
             Assert.Equal(new[] { "1001", "1002", "1003", "1004", "1005" },
