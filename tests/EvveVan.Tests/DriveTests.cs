@@ -78,7 +78,7 @@ namespace EvveVan.Tests
         }
 
         [Fact]
-        public void ReadAssignmentInfofromTestFiles_ReadsTheTestThroughTheConverter()
+        public void ReadScoreDataFromTestFiles_ReadsTheTestThroughTheConverter()
         {
             _PutSample(_TestFolder);
             ScoreDataRecord record = null;
